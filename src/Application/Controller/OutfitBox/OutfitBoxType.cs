@@ -1,0 +1,9 @@
+namespace Assets.Script.Application.Controller.OutfitBox
+{
+	public enum OutfitBoxType
+	{
+		MyOutfitBoxType,
+		TraceOutfitBoxType,
+		SocialOutfitBoxType
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LeaveShoppingStoreUI : MonoBehaviour
+{
+	public void OnLeaveButtonClick()
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+namespace Assets.Script.DataAccess
+{
+    public class CharacterClothDAOServerState : CharacterClothDAOState
+    {
+        public CharacterClothDAOServerState(CharacterClothDAO dao)
+            : base(dao)
+        {
+
+        }
+
+        public override List<int> CharacterClothing()
+        {
+            return characterClothDAO.CharacterCloth.nowClothID;
+        }
+    }
+}

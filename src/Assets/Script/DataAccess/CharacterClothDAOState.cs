@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+namespace Assets.Script.DataAccess
+{
+    public abstract class CharacterClothDAOState
+    {
+        public abstract List<int> CharacterClothing();
+
+        public CharacterClothDAOState(CharacterClothDAO characterClothDAO)
+        {
+            this.characterClothDAO = characterClothDAO;
+        }
+
+        protected CharacterClothDAO characterClothDAO;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Script.DataAccess.DataStruct
+{
+    class RequestData
+    {
+        public RequestData()
+        {
+
+        }
+    }
+}

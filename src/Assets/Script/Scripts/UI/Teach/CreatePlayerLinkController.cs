@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CreatePlayerLinkController : BeginnerGuideLink
+{
+    public void OnFinishCreated()
+    {
+        LinkNextOne();
+    }
+}

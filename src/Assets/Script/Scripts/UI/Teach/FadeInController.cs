@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class FadeInController : BeginnerGuideLink
+{
+    public bool HasDestory;
+
+
+    public void FadeInOnFinish()
+    {
+        LinkNextOne();
+
+        if (HasDestory)
+            Destroy(gameObject);
+    }
+}

@@ -1,0 +1,9 @@
+public class TeachImageData
+{
+	public int imageID;
+
+	public string imageName;
+	public TeachImageData ()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Collections.Generic;
+using PL.Asset;
+
+public class PreloadObjController : MonoBehaviour {
+
+    public List<GameObject> PreloadPrefab;
+
+}

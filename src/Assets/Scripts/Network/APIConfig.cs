@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace RALDEVEL.Network{
+	public class APIConfig{
+		public static string ServerPath; 
+		public static int apiCount = 0;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using Assets.Script.DataAccess;
+
+public class OutfiRecordAPITest : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        OutfitMissionOthersRecordDAO communityRecordDAO = new OutfitMissionOthersRecordDAO();
+        communityRecordDAO.RequestCommunityRecord(49);
+
+        OutfitMissionRecordDAO outfitMissionRecordDAO = new OutfitMissionRecordDAO();
+        outfitMissionRecordDAO.RequestMainData();
+        outfitMissionRecordDAO.RequestOutfitMissionRecord(20);
+
+        RequestLikeOutfitBoxRecordService likeOutfixRecordService = new RequestLikeOutfitBoxRecordService();
+        likeOutfixRecordService.Like(49,()=>
+        {
+            likeOutfixRecordService.CancelLike(49,()=> { return; });
+        });
+	}
+}

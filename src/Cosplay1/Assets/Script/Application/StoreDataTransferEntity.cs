@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StoreDataTransferEntity : MonoBehaviour
+{
+	public int StoryID { get; set; }
+}

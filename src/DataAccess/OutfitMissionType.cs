@@ -1,0 +1,10 @@
+namespace Assets.Script.DataAccess
+{
+	public enum OutfitMissionType
+	{
+		Story,
+		Calendar,
+		Theme,
+		Dating
+	}
+}

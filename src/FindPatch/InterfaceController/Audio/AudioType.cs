@@ -1,0 +1,4 @@
+public enum AudioType {
+	Audio,
+	AudioEffect
+}

@@ -1,0 +1,7 @@
+public enum ChapterType
+{
+	Talk,
+	Testroom,
+	Selection,
+	None
+}

@@ -1,0 +1,8 @@
+public enum ChapterContentEffectType : byte
+	{
+		None,
+		FadeIn,
+		FadeOut,
+		ShakeScreen,
+		ShakeDevice
+	}

@@ -1,0 +1,7 @@
+public enum ChapterScreenEffectType : byte
+	{
+		None,
+		Snowing,
+		ShakeScreen,
+		ShakeDevice
+	}

@@ -1,0 +1,5 @@
+public enum CreateMailType
+	{
+		Mail,
+		JoinFriend,
+	}

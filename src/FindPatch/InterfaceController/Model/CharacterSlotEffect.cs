@@ -1,0 +1,5 @@
+public enum CharacterSlotEffect : byte {
+	None,
+	FadeIn,
+	FadeOut
+}

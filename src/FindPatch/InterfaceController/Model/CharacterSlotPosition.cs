@@ -1,0 +1,5 @@
+public enum CharacterSlotPosition : byte {
+	Left,
+	Right,
+	Middle
+}

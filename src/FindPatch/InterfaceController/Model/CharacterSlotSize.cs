@@ -1,0 +1,4 @@
+public enum CharacterSlotSize : byte {
+	Normal,
+	Large
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+public enum CreatePlayerState
+{
+	Success = 1,
+	NameRepeat = 2,
+	Fail = 3
+}

@@ -1,0 +1,4 @@
+public interface ICheckStrategy
+{
+	void ExcutStrategy(AssetBundleCheckVersion assetBundleChecker);
+}

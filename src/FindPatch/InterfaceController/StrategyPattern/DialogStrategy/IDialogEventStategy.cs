@@ -1,0 +1,4 @@
+public interface IDialogEventStategy
+	{
+		void EventTrigger();
+	}

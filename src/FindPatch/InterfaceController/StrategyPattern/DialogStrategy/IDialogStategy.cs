@@ -1,0 +1,4 @@
+public interface IDialogStategy
+	{
+		void DispalyUI();
+	}

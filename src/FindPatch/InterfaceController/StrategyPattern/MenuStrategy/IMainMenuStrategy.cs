@@ -1,0 +1,4 @@
+public interface IMainMenuStrategy 
+	{
+		void Execute();
+	}

@@ -1,0 +1,4 @@
+public interface IReturnStrategy
+	{
+		void ExcecuteReturn();
+	}

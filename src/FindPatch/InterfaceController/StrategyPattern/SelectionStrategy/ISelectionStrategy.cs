@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ISelectionStrategy {
+	void Select(int selectionIndex);
+	Color GetSelectionColor (int index);
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface ICharacterName {
+	void SetName (string name);
+	void Hide ();
+	void Show ();
+}

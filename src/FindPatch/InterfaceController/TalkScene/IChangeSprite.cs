@@ -1,0 +1,4 @@
+using UnityEngine;
+public interface IChangeSprite {
+	void ChangeBackground(string path);
+}

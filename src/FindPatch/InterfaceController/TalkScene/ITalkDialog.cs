@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface ITalkDialog {
+	void SetText(string text);
+}

@@ -1,0 +1,7 @@
+public enum WardrobeStyleType : byte
+{
+	Testroom,
+	ApparelShop,
+	HairShop,
+	Vogue
+}

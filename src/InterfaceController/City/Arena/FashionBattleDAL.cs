@@ -1,0 +1,9 @@
+public interface IVisitPageFactory
+	{
+		void CreateVisitPage();
+	}
+public interface IVisitPageProduce
+	{
+		void SetVisitPageController();
+		void SetDispalyer();
+	}

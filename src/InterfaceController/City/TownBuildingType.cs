@@ -1,0 +1,10 @@
+public enum TownBuildingType
+{
+	Store,
+	OutfitBuilding,
+	Astrology,
+	Community,
+	LeaderBoard,
+	FashionBattle,
+	SuperMall
+}

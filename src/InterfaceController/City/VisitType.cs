@@ -1,0 +1,6 @@
+public enum VisitType
+{
+	MyOutfit,
+	SocialOutfit,
+	Visit
+}

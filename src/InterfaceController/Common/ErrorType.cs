@@ -1,0 +1,7 @@
+public enum ErrorType
+{
+	Error,
+	Msg,
+	Warning,
+	Network
+}

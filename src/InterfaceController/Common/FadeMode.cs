@@ -1,0 +1,5 @@
+public enum FadeMode
+{
+	FadeIn,
+	FadeOut
+}

@@ -1,0 +1,4 @@
+public interface IObservVisual
+{
+	void UpdataVisual();
+}

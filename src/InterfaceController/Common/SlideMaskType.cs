@@ -1,0 +1,5 @@
+public enum SlideMaskType
+{
+	Horizontal,
+	Vertical
+}

@@ -1,0 +1,5 @@
+public enum CommunityPageType
+{
+	MyFriends,
+	Random
+}

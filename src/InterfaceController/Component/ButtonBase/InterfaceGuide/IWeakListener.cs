@@ -1,0 +1,5 @@
+//負責訂閱資料的事件
+public interface IWeakListener
+{
+	void OnDataChangedEvent();
+}

@@ -1,0 +1,5 @@
+public enum JoinFriendType
+{
+	Accept,
+	Reject
+}

@@ -1,0 +1,12 @@
+public enum CreateDialogType
+	{
+		PointNotEnough,
+		HideChapterUnlock,
+		HideChapterLock,
+		NomalChapter,
+		LeavlLevel,
+		BuyAllMerchandises,
+		IntoShop,
+		BuyMerchandise,
+		ChosePayments,
+	}

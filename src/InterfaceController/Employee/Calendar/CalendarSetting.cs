@@ -1,0 +1,12 @@
+public enum MonthlyEventType
+{
+	/// <summary>
+	/// 一般
+	/// </summary>
+	Normal = 1,
+		
+	/// <summary>
+	/// 特殊日
+	/// </summary>
+	Special = 2
+}

@@ -1,0 +1,5 @@
+public enum MerchandiseFilterMode
+{
+	All,
+	Hot
+}

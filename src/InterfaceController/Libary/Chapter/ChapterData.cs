@@ -1,0 +1,7 @@
+using System.Xml.Schema;
+
+public interface IChapterDataProvider
+{
+	StoryOutfitMission GetChapterData(); 
+	string GetDialogContent();
+}

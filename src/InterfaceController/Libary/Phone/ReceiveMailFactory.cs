@@ -1,0 +1,4 @@
+public interface IReceiveMailFactory
+	{
+		void ResquestServer();
+	}

@@ -1,0 +1,9 @@
+public enum TalkSceneEffectType : byte
+	{
+		None,
+		FadeIn,
+		FadeOut,
+		ShakeScreen,
+		ShakeDevice,
+		CGShowUp
+	}

@@ -1,0 +1,5 @@
+public enum TalkScreenEffectType : byte
+	{
+		None,
+		Snowing
+	}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface ITakePhoto
+{
+	void TakePhoto (string path);
+	void TakeAlbum (string path);
+}

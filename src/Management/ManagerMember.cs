@@ -1,0 +1,5 @@
+public enum ManagerStatus
+{
+	Nomal,
+	IntergrationTest
+}

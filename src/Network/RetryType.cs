@@ -1,0 +1,9 @@
+namespace PL.Network
+{
+	public enum RetryType
+	{
+		Add,
+		RepeatLoading,
+		Retry
+	}
+}

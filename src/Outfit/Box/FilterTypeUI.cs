@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class FilterTypeUI : MonoBehaviour {
+
+    public OutfitBoxFilterType filterType;
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AlbumPanel : MonoBehaviour 
+{
+	public GameObject[] CG						= new GameObject[4];
+}

@@ -1,0 +1,7 @@
+using Assets.Script.DataAccess.DataStruct;
+using UnityEngine;
+
+public class DatingMissionEntity : MonoBehaviour
+{
+    public DatingOutfitMission DatingMission { get; set; }
+}

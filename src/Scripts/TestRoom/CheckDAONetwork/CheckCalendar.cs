@@ -1,0 +1,10 @@
+/// <summary>
+/// A class for checking all asset bundle that needed in the TestRoom reletive scenes.
+/// </summary>
+public class CheckCalendar : AbstractCheckScene
+{
+    protected override void CreateCheckList()
+    {
+        base.CreateCheckList();
+    }
+}

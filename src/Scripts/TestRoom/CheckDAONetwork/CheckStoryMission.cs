@@ -1,0 +1,11 @@
+/// <summary>
+/// A class for checking all asset bundle that needed in the TestRoom reletive scenes.
+/// </summary>
+public class CheckStoryMission : AbstractCheckScene
+{
+    protected override void CreateCheckList()
+    {
+        base.CreateCheckList();
+        AddCheckStrategy(new CheckStoryBGStrategy());
+    }
+}

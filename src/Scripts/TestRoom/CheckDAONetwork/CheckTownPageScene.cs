@@ -1,0 +1,13 @@
+/// <summary>
+/// A class for checking all asset bundle that needed in the TestRoom reletive scenes.
+/// </summary>
+public class CheckTownPageScene : AbstractCheckScene
+{
+    protected override void CreateCheckList()
+    {
+        base.CreateCheckList();
+        AddCheckStrategy(new CheckMerchandiseStrategy());
+        AddCheckStrategy(new CheckVogueStrategy());
+        AddCheckStrategy(new CheckStoreStrategy());
+    }
+}

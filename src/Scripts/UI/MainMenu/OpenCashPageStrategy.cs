@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class OpenCashPageStrategy : IMainMenuStrategy
+{
+    public void Execute()
+    {
+        VirtualMarketDisplayer.OpenWindow();
+        ReturnStacker.AddReturnStrategy(new DestroySelfRStrategy(onDestroy: () =>
+        {
+            VirtualMarketDisplayer.CloseWindow();
+        }));
+    }
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ReturnHomePageStrategy : IMainMenuStrategy
+{
+    public void Execute()
+    {
+        ReturnStacker.Return();
+    }
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SuperMallDataTransferEntity : MonoBehaviour
+{
+    public int BuildingID
+    {
+        get;
+        set;
+    }
+}
