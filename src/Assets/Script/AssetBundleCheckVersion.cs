@@ -24,7 +24,7 @@ public class AssetBundleCheckVersion : MonoBehaviour
     public static void AddCloth(int clothID)
     {
         ClothDAO clothDAO = (ClothDAO)DAOFactory.GetDAO(DAOType.Cloth);
-        Cloth c = clothDAO.SearchCloth(clothID);
+        ClothData c = clothDAO.SearchCloth(clothID);
 
         AddItemID(c.itemID);
     }
@@ -32,7 +32,7 @@ public class AssetBundleCheckVersion : MonoBehaviour
     public static void AddItemID(int itemID)
     {
         ItemDAO itemDAO = (ItemDAO)DAOFactory.GetDAO(DAOType.Item);
-        ItemData d = itemDAO.FindItem(itemID);
+        Item d = itemDAO.FindItem(itemID);
 
         Ins.AddAssetBundleName(d.icon);
     }

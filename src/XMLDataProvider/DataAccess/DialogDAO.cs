@@ -79,4 +79,17 @@ public class DialogDAO : IChapterContentDialogDAO
             return e.Message + ":" + CurrentIdx;
         }
     }
+
+    public List<DiaryLogData> SelectBeforeSentance(string sentance)
+    {
+        List<DiaryLogData> result = new List<DiaryLogData>();
+        int idx = Sentance.IndexOf(sentance);
+        for (int i = 0; i < idx; i++)
+        {
+            DiaryLogData log = new DiaryLogData();
+            log.Text = Sentance[i];
+            result.Add(log);
+        }
+        return result;
+    }
 }

@@ -1,8 +1,6 @@
 using Assets.Script.DataAccess;
 using Assets.Script.DataAccess.DAOState;
-using PL.GameLogic;
 using PL.Network;
-using PL.SRVO;
 using System;
 
 public class PlayerDataDAO : DataProvideBase

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using JsonFx.Json;
 using UnityEngine;
 
 public class ShoppingcartDAO : DataProvideBaseByIDAO, IDAO
@@ -54,7 +53,7 @@ public class ShoppingcartDAO : DataProvideBaseByIDAO, IDAO
     /// <param name="price">價格表</param>
     public void AddMerchandise(MerchandisePrice price, int storyid)
     {
-        if (PaymentMethodType.Free != price.Payment)
+        if (PaymentType.None != price.Payment)
         {
             ShoppingcartItem item = new ShoppingcartItem();
             item.Merchandiseid = price.merchandiseID;

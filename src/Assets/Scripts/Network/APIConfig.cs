@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class APIConfig{
 		public static string ServerPath; 
 		public static int apiCount = 0;

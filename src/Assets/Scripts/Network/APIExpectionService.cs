@@ -1,5 +1,5 @@
 using UnityEngine;
-using RALDEVEL.Network;
+using PL.Network;
 
 public class APIExpectionService{
 	static System.Action removeAPI;
@@ -73,7 +73,7 @@ public class APIExpectionService{
 			return;
 		}
 		
-		if(errorMsg.type == ErrorType.System){
+		if(errorMsg.type == ErrorType.Error){
 			//對話框處理
 			string msg = errorMsg.title + "\n <" + errorMsg.code + ">";
 			BaseDialogFactory dialogFactory = new BaseDialogFactory(msg,string.Empty,null,null,null);

@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Assets.Script.Network;
-using RALDEVEL.Network;
+using PL.Network;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class APINetworkService{
 		static string servicePrefab = GlobalResourcesPath.Prefab + "Network/ServerService";
 		static List<IBaseAPI> APIList = new List<IBaseAPI>();

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Text;
 using LitJson;
 using Newtonsoft.Json;
-using RALDEVEL.Network;
+using PL.Network;
 
 public class APIRequestResponse{
 	public bool status;

@@ -3,7 +3,7 @@ using System;
 using LitJson;
 using Newtonsoft.Json;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class RequestUser : ISendAPI{
 		public int player_id;
 		public string deviceUID = null;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RALDEVEL.Resources;
 
 public class GlobalResourcesPath{
 

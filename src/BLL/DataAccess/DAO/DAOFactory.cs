@@ -1,7 +1,5 @@
 using Assets.Script.DataAccess.DataStruct;
 using Assets.Script.DataAccess;
-using PL.URI;
-using Assets.Script.Data_Struct;
 
 public class DAOFactory {
 	/*普通DAO介面*/

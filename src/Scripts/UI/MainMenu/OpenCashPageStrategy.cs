@@ -5,7 +5,7 @@ public class OpenCashPageStrategy : IMainMenuStrategy
     public void Execute()
     {
         VirtualMarketDisplayer.OpenWindow();
-        ReturnStacker.AddReturnStrategy(new DestroySelfRStrategy(onDestroy: () =>
+        ReturnStacker.AddReturnStrategy(new DestroySelfRStrategy(null, onReturn: () =>
         {
             VirtualMarketDisplayer.CloseWindow();
         }));

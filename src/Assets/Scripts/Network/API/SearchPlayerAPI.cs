@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 
 	public class SearchPlayerAPI : BaseAPI<SearchPlayerAPI.Send,SearchPlayerAPI.Response>{
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class SendContestantsResultAPI : BaseAPI<SendContestantsResultAPI.Send,SendContestantsResultAPI.Response>{
 
 		public SendContestantsResultAPI(Send send):base(send){}

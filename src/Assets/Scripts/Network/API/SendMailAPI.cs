@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class SendMailAPI : BaseAPI<SendMailAPI.Send,SendMailAPI.Response>{
 		
 		public SendMailAPI(Send send):base(send){}

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class SetNotificationAPI : BaseAPI<SetNotificationAPI.Send,SetNotificationAPI.Response>{
 		
 		public SetNotificationAPI(Send send):base(send){}

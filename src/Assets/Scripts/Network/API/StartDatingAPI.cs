@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class StartDatingAPI : BaseAPI<StartDatingAPI.Send,StartDatingAPI.Response>{
 
 		public StartDatingAPI(Send send):base(send){}

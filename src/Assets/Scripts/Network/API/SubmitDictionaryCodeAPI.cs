@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class SubmitDictionaryCodeAPI : BaseAPI<SubmitDictionaryCodeAPI.Send,SubmitDictionaryCodeAPI.Response>{
 		
 		public SubmitDictionaryCodeAPI(Send send):base(send){}

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class UnlikeOutfitAPI : BaseAPI<UnlikeOutfitAPI.Send,UnlikeOutfitAPI.Response>{
 		public UnlikeOutfitAPI(Send send): base(send){}
 		public override string APIName { 

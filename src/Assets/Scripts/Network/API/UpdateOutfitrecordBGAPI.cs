@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RALDEVEL.Network{
+namespace PL.Network{
 	public class UpdateOutfitRecordBGAPI : BaseAPI<UpdateOutfitRecordBGAPI.Send,UpdateOutfitRecordBGAPI.Response>{
 		public UpdateOutfitRecordBGAPI(Send send): base(send){}
 		public override string APIName { 

@@ -1,7 +1,6 @@
 using System;
 using Assets.Script.DataAccess;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 public class AwardDropLoader : AbstractAwardLoader
 {

@@ -34,6 +34,16 @@ public abstract class AbstractDialogFactory
         }
     }
 
+    protected static Object Instantiate(Object original)
+    {
+        return Object.Instantiate(original);
+    }
+
+    protected static void Destroy(Object obj)
+    {
+        Object.Destroy(obj);
+    }
+
     public abstract void LoadPrefab();
     public abstract void SetStrategy();
     public abstract void RegisterEvent();

@@ -40,11 +40,11 @@ public class VersionCodeManager : MonoBehaviour
 				APIConfig.ServerPath = externalPath;
                 break;
 
-            case ServerList.GTW_Test_Server:
+            case ServerList.MELSADEX_Test_Server:
 				APIConfig.ServerPath = brivolioTestPath;
                 break;
 
-            case ServerList.GTW_Server:
+            case ServerList.MELSADEX_Server:
 				APIConfig.ServerPath = brivolioPath;
                 break;
         }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using Database;
 public class SuperMallLoader : MonoBehaviour
 {
     public UIGrid gridUI;

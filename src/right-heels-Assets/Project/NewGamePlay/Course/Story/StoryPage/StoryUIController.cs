@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Database;
 using UnityEngine;
 
 public class StoryUIController : MonoBehaviour

@@ -1,5 +1,4 @@
 using System;
-using Database;
 
 public class ClothUIController : IObservVisual
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Database;
 using UnityEngine;
 
 public class LocalWardrobeUIController

@@ -1,5 +1,4 @@
 using System;
-using Database;
 using UnityEngine;
 
 public class MainTypeSelectionUIController : MonoBehaviour, IObservVisual

@@ -1,0 +1,6 @@
+namespace PL.Network
+{
+	public interface IResponseAPI
+	{
+	}
+}
