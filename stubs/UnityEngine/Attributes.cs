@@ -1,5 +1,5 @@
 // Stand-in of Unity's script attributes (UnityEngine, AOT): inspector and editor markers that the game puts on its
-// classes and fields; SerializeField, HideInInspector and RequireComponent take effect here.
+// classes and fields; SerializeField and RequireComponent take effect here.
 using System;
 
 namespace UnityEngine
@@ -14,10 +14,9 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0, m_Type1;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 		public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2) { m_Type2 = requiredComponent3; }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
@@ -27,37 +26,12 @@ namespace UnityEngine
 	public sealed class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName) { }
-		public AddComponentMenu(string menuName, int order) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public sealed class ContextMenu : Attribute
 	{
 		public ContextMenu(string itemName) { }
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class DisallowMultipleComponent : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class PropertyAttribute : Attribute { }
-
-	public sealed class RangeAttribute : PropertyAttribute
-	{
-		public readonly float min, max;
-		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
-	}
-
-	public sealed class HeaderAttribute : PropertyAttribute
-	{
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
-	}
-
-	public sealed class TooltipAttribute : PropertyAttribute
-	{
-		public readonly string tooltip;
-		public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
 	}
 }
 

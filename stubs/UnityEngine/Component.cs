@@ -1,5 +1,5 @@
 // Stand-in of Unity's Component and Behaviour (UnityEngine): a part of a GameObject; shortcuts to its object's
-// components, tag and messages; Behaviour.enabled (OnEnable/OnDisable of MonoBehaviours).
+// components and messages; Behaviour.enabled (OnEnable/OnDisable of MonoBehaviours).
 using System;
 
 namespace UnityEngine
@@ -23,27 +23,14 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner != null ? owner.transform : null; } }
 		public override string name { get { return owner != null ? owner.name : base.name; } set { if (owner != null) owner.name = value; else base.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-		public bool CompareTag(string t) { return owner.tag == t; }
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
-		public Component[] GetComponents(Type type) { return owner.GetComponents(type); }
-		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) { return owner.GetComponentInChildren(type, includeInactive); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return owner.GetComponentInChildren<T>(includeInactive); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return owner.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public Component GetComponentInParent(Type type) { return owner.GetComponentInParent(type); }
-		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return owner.GetComponentsInParent<T>(includeInactive); }
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
 		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.BroadcastMessage(methodName, parameter, options); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { owner.BroadcastMessage(methodName, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(methodName, value, options); }
 
 		// Removing one component; the Transform goes only with its object.
 		internal override void DestroyNow()
@@ -74,6 +61,5 @@ namespace UnityEngine
 				if (this is MonoBehaviour mb) Lifecycle.EnabledChanged(mb);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
 	}
 }

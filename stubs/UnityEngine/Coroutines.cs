@@ -15,7 +15,6 @@ namespace UnityEngine
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	// A running coroutine: resumed by RunAll once its frame has come and what it waits for is done.
 	public sealed class Coroutine : YieldInstruction
@@ -115,22 +114,12 @@ namespace UnityEngine
 		}
 	}
 
-	// Unity's base of yieldable objects that wait while keepWaiting (run as a nested routine).
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
-	}
-
 	public class AsyncOperation : YieldInstruction
 	{
 		internal float progressValue = 1f;
 		internal bool done = true;
 		public bool isDone { get { return done; } }
 		public float progress { get { return progressValue; } }
-		public int priority { get; set; }
 		public bool allowSceneActivation { get; set; } = true;
 	}
 

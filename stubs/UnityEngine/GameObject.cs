@@ -22,17 +22,11 @@ namespace UnityEngine
 			transformValue = (Transform)AddComponent(typeof(Transform));
 			if (!isAsset) HostLoop.sceneObjects.Add(this);
 		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		public Transform transform { get { return transformValue; } }
 		public GameObject gameObject { get { return this; } }
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
-		public bool isStatic { get; set; }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public bool activeSelf { get { return activeSelfValue; } }
 		// Active itself and all its parents (for a prefab asset: within the prefab).
@@ -42,7 +36,6 @@ namespace UnityEngine
 		}
 		// A scene object whose behaviours run.
 		internal bool live { get { return !isAsset && activeInHierarchy; } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -55,7 +48,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+				foreach (Type t in new[] { req.m_Type0, req.m_Type1 })
 					if (t != null && !t.IsAbstract && GetComponent(t) == null) AddComponent(t);
 			Component c = Component.Create(type, this);
 			components.Add(c);
@@ -63,7 +56,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb && !isAsset)
 			{
 				HostLoop.behaviours.Add(mb);
-				if (live) Lifecycle.Activate(mb);
+				if (live && !HostLoop.buildingScene) Lifecycle.Activate(mb);
 			}
 			return c;
 		}
@@ -76,12 +69,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (!c.destroyed && c.GetType().Name == type) return c;
-			return null;
-		}
 		public Component[] GetComponents(Type type) { return components.FindAll(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray(); }
 		public T[] GetComponents<T>() { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c); }
 
@@ -113,7 +100,6 @@ namespace UnityEngine
 				if (includeInactive || t.gameObject.activeInHierarchy) found.AddRange(t.gameObject.GetComponents(type));
 			return found.ToArray();
 		}
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return Array.ConvertAll(GetComponentsInParent(typeof(T), includeInactive), c => (T)(object)c); }
 		public Component GetComponentInParent(Type type)
 		{
 			Component[] all = GetComponentsInParent(type);
@@ -127,19 +113,11 @@ namespace UnityEngine
 			if (!Message(methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool received = false;
 			foreach (Transform t in GetComponentsInChildren<Transform>()) received |= t.gameObject.Message(methodName, parameter);
 			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool received = false;
-			for (Transform t = transform; t != null; t = t.parent) received |= t.gameObject.Message(methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
 		}
 		bool Message(string methodName, object value)
 		{
@@ -170,18 +148,10 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			GameObject[] all = FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
-		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			return HostLoop.sceneObjects.FindAll(go => !go.destroyed && go.tag == tag && go.activeInHierarchy).ToArray();
 		}
-
-		public static GameObject CreatePrimitive(PrimitiveType type) { return new GameObject(type.ToString()); }
 
 		// Children go first, then the components (OnDisable, OnDestroy), then the object leaves its parent.
 		internal override void DestroyNow()
@@ -198,5 +168,4 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 }

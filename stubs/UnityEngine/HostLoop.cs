@@ -11,30 +11,23 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static readonly List<string> sceneOrder = new List<string>();
 		static readonly List<KeyValuePair<AsyncOperation, string>> asyncLoads = new List<KeyValuePair<AsyncOperation, string>>();
 		static string pendingScene;
+		internal static bool buildingScene; // scripts wake once the whole scene exists, as in Unity
 
 		// Folder that Resources.Load reads (Unity's Assets/Resources); by default the nearest src/Resources upwards.
 		public static string ResourcesPath { get; set; } = Resources.DefaultPath();
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static bool QuitRequested { get; internal set; }
 
-		// A scene's builder creates its root objects; scenes are numbered in the order registered (LoadLevel(int)).
-		public static void RegisterScene(string name, Action builder)
-		{
-			if (!scenes.ContainsKey(name)) sceneOrder.Add(name);
-			scenes[name] = builder;
-		}
-		internal static string SceneName(int index) { return index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null; }
-		internal static int SceneIndex(string name) { return sceneOrder.IndexOf(name); }
+		// A scene's builder creates its root objects when the scene loads.
+		public static void RegisterScene(string name, Action builder) { scenes[name] = builder; }
 
 		// One frame: pending Starts, Update, Invokes, coroutines, LateUpdate, end of frame (WaitForEndOfFrame,
 		// destroys, scene loads), then the clock moves one fixed step.
 		public static void Frame()
 		{
 			RunStarts();
-			ForEachRunning("FixedUpdate");
 			ForEachRunning("Update");
 			Invocation.RunDue();
 			Coroutine.RunAll(false);
@@ -118,13 +111,21 @@ namespace UnityEngine
 			foreach (GameObject go in sceneObjects.ToArray())
 				if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) go.DestroyNow();
 			Application.loadedLevelName = name;
-			Time.levelLoadTime = Time.now;
 			Action builder;
-			if (scenes.TryGetValue(name, out builder)) builder();
-			else Debug.LogWarning("Scene '" + name + "' has no builder registered with HostLoop.");
+			if (!scenes.TryGetValue(name, out builder))
+			{
+				Debug.LogWarning("Scene '" + name + "' has no builder registered with HostLoop.");
+				return;
+			}
+			buildingScene = true;
+			try { builder(); }
+			finally { buildingScene = false; }
+			foreach (GameObject go in sceneObjects.ToArray())
+				if (go.transform.parent == null && go.live) Lifecycle.ActivationChanged(go, true);
 		}
 
-		// Destroys every object and clears all state, for the next scenario in the same process.
+		// Destroys every object and clears all state, for the next scenario in the same process; the registered
+		// scene builders and the folders stay.
 		public static void Reset()
 		{
 			foreach (GameObject go in sceneObjects.ToArray())
@@ -132,10 +133,9 @@ namespace UnityEngine
 			sceneObjects.Clear();
 			behaviours.Clear();
 			destroys.Clear();
-			scenes.Clear();
-			sceneOrder.Clear();
 			asyncLoads.Clear();
 			pendingScene = null;
+			buildingScene = false;
 			Coroutine.running.Clear();
 			Invocation.Clear();
 			Resources.Clear();
@@ -144,7 +144,7 @@ namespace UnityEngine
 			QuitRequested = false;
 			Application.loadedLevelName = "";
 			Time.Reset();
-			Random.seed = 1;
+			Random.Reseed();
 		}
 	}
 }

@@ -86,6 +86,7 @@ namespace UnityEngine
 		// go and its self-active descendants changed activity; parents are handled before their children.
 		internal static void ActivationChanged(GameObject go, bool nowActive)
 		{
+			if (nowActive && HostLoop.buildingScene) return;
 			foreach (Component c in go.components.ToArray())
 				if (c is MonoBehaviour mb && !mb.destroyed && go.live == nowActive)
 				{

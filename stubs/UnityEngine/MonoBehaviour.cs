@@ -8,11 +8,7 @@ namespace UnityEngine
 	{
 		internal bool awoken, started, enableCalled;
 
-		public bool useGUILayout { get; set; } = true;
-		public static void print(object message) { Debug.Log(message); }
-
 		public Coroutine StartCoroutine(IEnumerator routine) { return Coroutine.Start(this, routine, null); }
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
@@ -28,8 +24,6 @@ namespace UnityEngine
 
 		// By name: only the coroutines started by that name (as in Unity).
 		public void StopCoroutine(string methodName) { Coroutine.Stop(this, c => c.methodName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { Coroutine.Stop(this, c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Coroutine.Stop(this, c => c == routine); }
 		public void StopAllCoroutines() { Coroutine.Stop(this, c => true); }
 
 		// Invoke calls by name after the delay in game time; repeating ones again every repeatRate seconds.
@@ -37,7 +31,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Invocation.Add(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Invocation.Cancel(this, null); }
 		public void CancelInvoke(string methodName) { Invocation.Cancel(this, methodName); }
-		public bool IsInvoking() { return Invocation.Pending(this, null); }
 		public bool IsInvoking(string methodName) { return Invocation.Pending(this, methodName); }
 	}
 }

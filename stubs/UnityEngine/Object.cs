@@ -13,9 +13,7 @@ namespace UnityEngine
 		internal bool destroyed;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		public HideFlags hideFlags { get; set; }
 
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override int GetHashCode() { return id; }
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
@@ -43,7 +41,6 @@ namespace UnityEngine
 			if (!IsNull(obj)) HostLoop.ScheduleDestroy(obj, t);
 		}
 		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) obj.DestroyNow(); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
 
 		internal Object CopyAsset()
 		{
@@ -84,6 +81,4 @@ namespace UnityEngine
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
 	}
-
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 }

@@ -1,4 +1,4 @@
-// Stand-in of Unity's PlayerPrefs (UnityEngine): int, float and string values kept in a JSON file under
+// Stand-in of Unity's PlayerPrefs (UnityEngine): int and string values kept in a JSON file under
 // Application.persistentDataPath, written at each change.
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +36,6 @@ namespace UnityEngine
 			Save();
 		}
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 
 		public static int GetInt(string key, int defaultValue = 0)
@@ -44,19 +43,12 @@ namespace UnityEngine
 			JsonElement e;
 			return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int v) ? v : defaultValue;
 		}
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			JsonElement e;
-			return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
-		}
 		public static string GetString(string key, string defaultValue = "")
 		{
 			JsonElement e;
 			return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
 		}
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void Save()
 		{

@@ -1,8 +1,8 @@
-// Stand-in of Unity's Resources (UnityEngine): Load(path) reads under HostLoop.ResourcesPath (Unity's Assets/Resources).
-// .txt/.json/.xml/.bytes files give a TextAsset; textures, sprites and audio that no file provides give a blank
+// Stand-in of Unity's Resources (UnityEngine): Load(path) reads under HostLoop.ResourcesPath (Unity's
+// Assets/Resources). .txt/.json/.xml/.bytes files give a TextAsset; textures and audio (no art exists) give a blank
 // placeholder; any other path gives a prefab: a GameObject named after the path's last part carrying the script of
-// that name, described further by an optional <path>.prefab.json, its scripts' unset object fields filled with blank
-// children named after the fields.
+// that name, described further by an optional <path>.prefab.json, its scripts' unset object fields filled with
+// blank children named after the fields.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,19 +43,7 @@ namespace UnityEngine
 			if (asset != null) loaded[key] = asset;
 			return asset;
 		}
-		public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-		public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest { asset = Load(path, type) }; }
-		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-		public static Object[] LoadAll(string path, Type type)
-		{
-			string dir = Path.Combine(HostLoop.ResourcesPath, path);
-			if (!Directory.Exists(dir)) return new Object[0];
-			return Directory.GetFiles(dir).Where(f => !f.EndsWith(".prefab.json")).Select(Path.GetFileNameWithoutExtension).Distinct()
-				.Select(n => Load(path.TrimEnd('/') + "/" + n, type)).Where(o => o != null).ToArray();
-		}
-		public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).OfType<T>().ToArray(); }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
-		public static void UnloadAsset(Object assetToUnload) { }
 
 		static Object LoadNew(string path, Type type)
 		{
@@ -93,9 +81,7 @@ namespace UnityEngine
 		{
 			Object asset;
 			if (type.IsAssignableFrom(typeof(Texture2D))) asset = new Texture2D(4, 4);
-			else if (type == typeof(Sprite)) asset = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
-			else if (type == typeof(Material)) asset = new Material((Shader)null);
-			else if (type == typeof(TextAsset)) asset = new TextAsset();
+			else if (type == typeof(TextAsset)) asset = new TextAsset(new byte[0]);
 			else if (!type.IsAbstract && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
 				asset = (Object)Activator.CreateInstance(type, true);
 			else return null;
@@ -238,10 +224,5 @@ namespace UnityEngine
 			Type found;
 			return componentTypes.TryGetValue(name, out found) ? found : null;
 		}
-	}
-
-	public class ResourceRequest : AsyncOperation
-	{
-		public Object asset { get; internal set; }
 	}
 }

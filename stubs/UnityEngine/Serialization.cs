@@ -1,7 +1,7 @@
 // Stand-in of Unity's serialization (UnityEngine, internal): which fields of a script are serialized (public or
-// [SerializeField], and public auto-properties, where the stand-ins keep inspector state), the values Unity gives
-// them on creation (empty strings, arrays and lists), and Instantiate's deep copy that points the clone's references
-// at the clone's own objects.
+// [SerializeField], public auto-properties, and every field of a serializable type in the plug-in stand-ins, which
+// keep their inspector state that way), the values Unity gives the game's scripts on creation (empty strings,
+// arrays and lists), and Instantiate's deep copy that points the clone's references at the clone's own objects.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,14 +27,15 @@ namespace UnityEngine
 			var list = new List<FieldInfo>();
 			for (Type t = type; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(Declared))
-					if (IsEngine(t) ? t != typeof(Transform) : IsSerialized(f)) list.Add(f);
+					if (IsEngine(t) ? t != typeof(Transform) : IsSerialized(f, IsStandIn(t))) list.Add(f);
 			return fields[type] = list.ToArray();
 		}
 
-		static bool IsSerialized(FieldInfo f)
+		// A plug-in stand-in keeps its inspector state in fields of any visibility: all of serializable types count.
+		static bool IsSerialized(FieldInfo f, bool standIn)
 		{
-			if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized || !IsSerializable(f.FieldType)) return false;
-			if (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) return true;
+			if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false) || !IsSerializable(f.FieldType)) return false;
+			if (standIn || f.IsPublic || f.IsDefined(typeof(SerializeField), false)) return true;
 			if (!f.Name.EndsWith(">k__BackingField") || !f.IsDefined(typeof(CompilerGeneratedAttribute), false)) return false;
 			PropertyInfo p = f.DeclaringType.GetProperty(f.Name.Substring(1, f.Name.IndexOf('>') - 1), Declared);
 			return p != null && p.GetMethod != null && p.GetMethod.IsPublic;
@@ -52,7 +53,7 @@ namespace UnityEngine
 		// Unity gives a new script empty strings, arrays and lists, and new [Serializable] objects, not nulls.
 		internal static void ApplyDefaults(Component c)
 		{
-			if (c is MonoBehaviour) ApplyDefaults(c, 0);
+			if (c is MonoBehaviour && !IsStandIn(c.GetType())) ApplyDefaults(c, 0);
 		}
 		static void ApplyDefaults(object target, int depth)
 		{
@@ -130,7 +131,6 @@ namespace UnityEngine
 			else if (st.parent != null)
 			{
 				ct.localPosition = st.position;
-				ct.localRotation = st.rotation;
 				ct.localScale = st.lossyScale;
 			}
 			if (position.HasValue) ct.position = position.Value;
@@ -148,7 +148,7 @@ namespace UnityEngine
 			Transform st = source.transform, t = go.transform;
 			map[st] = t;
 			t.localPosition = st.localPosition;
-			t.localRotation = st.localRotation;
+			t.rotation = st.rotation;
 			t.localScale = st.localScale;
 			foreach (Component c in source.components)
 			{

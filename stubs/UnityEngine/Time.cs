@@ -5,16 +5,11 @@ namespace UnityEngine
 	public sealed class Time
 	{
 		const float Step = 1f / 30f;
-		internal static double now, realNow, levelLoadTime;
+		internal static double now, realNow;
 
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return Step * timeScale; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float unscaledDeltaTime { get { return Step; } }
-		public static float unscaledTime { get { return (float)realNow; } }
 		public static float realtimeSinceStartup { get { return (float)realNow; } }
-		public static float timeSinceLevelLoad { get { return (float)(now - levelLoadTime); } }
-		public static float fixedDeltaTime { get; set; } = Step;
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; private set; }
 
@@ -26,7 +21,7 @@ namespace UnityEngine
 		}
 		internal static void Reset()
 		{
-			now = realNow = levelLoadTime = 0;
+			now = realNow = 0;
 			frameCount = 0;
 			timeScale = 1f;
 		}

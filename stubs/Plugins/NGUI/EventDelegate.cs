@@ -22,8 +22,8 @@ public class EventDelegate
 	MonoBehaviour mTarget;
 	string mMethodName;
 	Parameter[] mParameters;
-	Callback mCallback;
-	MethodInfo mMethod;
+	[NonSerialized] Callback mCallback;
+	[NonSerialized] MethodInfo mMethod;
 
 	public bool oneShot = false;
 

@@ -1,11 +1,12 @@
 // Stand-in of NGUI's tweens (TweenAlpha, TweenPosition, TweenScale, TweenWidth, TweenHeight, TweenColor, TweenVolume).
+using System;
 using UnityEngine;
 
 public class TweenAlpha : UITweener
 {
 	public float from = 1f;
 	public float to = 1f;
-	UIRect mRect;
+	[NonSerialized] UIRect mRect;
 
 	public float value
 	{
@@ -70,7 +71,7 @@ public class TweenWidth : UITweener
 {
 	public int from = 100;
 	public int to = 100;
-	UIWidget mWidget;
+	[NonSerialized] UIWidget mWidget;
 
 	UIWidget Widget { get { if (mWidget == null) mWidget = GetComponent<UIWidget>(); return mWidget; } }
 
@@ -100,7 +101,7 @@ public class TweenHeight : UITweener
 {
 	public int from = 100;
 	public int to = 100;
-	UIWidget mWidget;
+	[NonSerialized] UIWidget mWidget;
 
 	UIWidget Widget { get { if (mWidget == null) mWidget = GetComponent<UIWidget>(); return mWidget; } }
 
@@ -117,7 +118,7 @@ public class TweenColor : UITweener
 {
 	public Color from = Color.white;
 	public Color to = Color.white;
-	UIWidget mWidget;
+	[NonSerialized] UIWidget mWidget;
 
 	UIWidget Widget { get { if (mWidget == null) mWidget = GetComponent<UIWidget>(); return mWidget; } }
 
@@ -134,7 +135,7 @@ public class TweenVolume : UITweener
 {
 	public float from = 1f;
 	public float to = 1f;
-	AudioSource mSource;
+	[NonSerialized] AudioSource mSource;
 
 	AudioSource Source { get { if (mSource == null) mSource = GetComponent<AudioSource>(); return mSource; } }
 

@@ -1,4 +1,5 @@
 // Stand-in of the game's customised copy of NGUI's UICenterOnChild: springs the scroll view so that a child sits at the view's center.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,11 +11,12 @@ public class UICenterOnChild : MonoBehaviour
 	public SpringPanel.OnFinished onFinished;
 	public OnCenterCallback onCenter;
 
-	protected UIScrollView mScrollView;
-	GameObject mCenteredObject;
+	[NonSerialized] protected UIScrollView mScrollView;
+	[NonSerialized] GameObject mCenteredObject;
+	[NonSerialized] int mClosetIndex;
 
 	// Index (in GetPrevious/GetNext order) of the child found closest by the last Recenter.
-	public int closetIndex { get; protected set; }
+	public int closetIndex { get { return mClosetIndex; } }
 
 	public GameObject centeredObject { get { return mCenteredObject; } }
 
@@ -43,7 +45,7 @@ public class UICenterOnChild : MonoBehaviour
 			if (t.gameObject.activeInHierarchy) list.Add(t);
 		}
 		bool vertical = mScrollView != null && mScrollView.movement == UIScrollView.Movement.Vertical;
-		list.Sort(vertical ? (System.Comparison<Transform>)UIGrid.SortVertical : UIGrid.SortHorizontal);
+		list.Sort(vertical ? (Comparison<Transform>)UIGrid.SortVertical : UIGrid.SortHorizontal);
 		return list;
 	}
 
@@ -82,7 +84,7 @@ public class UICenterOnChild : MonoBehaviour
 		DetermineClosetChild(out closest, out index);
 		if (closest == null) return false;
 		GameObject before = mCenteredObject;
-		closetIndex = index;
+		mClosetIndex = index;
 		CenterOn(closest);
 		return before != closest.gameObject;
 	}

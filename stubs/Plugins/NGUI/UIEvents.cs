@@ -1,31 +1,29 @@
 // Stand-in of NGUI's event parts: UICamera (Notify delivers a touch event as a message), UIEventListener, UIEventTrigger, UIButton.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
-	// One touch (or the mouse): where it is and how far it moved since it went down.
+	// One touch: the object it went down on and how far it moved since.
 	public class MouseOrTouch
 	{
-		public Vector2 pos;
-		public Vector2 delta;
-		public Vector2 totalDelta;
 		public GameObject current;
-		public GameObject pressed;
+		public Vector2 totalDelta;
 	}
 
-	// The touch being processed; never null here, so handlers may read it outside of a real touch.
+	// The latest touch; never null, so handlers may read it outside of a touch too.
 	public static MouseOrTouch currentTouch = new MouseOrTouch();
 
-	// Sends the event (e.g. "OnClick", "OnPress" with true/false) to the components of an active object,
-	// as NGUI's input does on a tap: each component's method of that name runs, UIEventListener's delegates fire.
+	// Sends the event (e.g. "OnClick"; "OnPress" with true/false; "OnDrag" with a Vector2) to the components of an
+	// active object, as NGUI's input does: each component's method of that name runs, UIEventListener's delegates fire.
+	// A press starts a new currentTouch and drags add to its totalDelta.
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
 		if (go == null || !go.activeInHierarchy) return;
-		MouseOrTouch before = currentTouch;
-		if (currentTouch.current == null) currentTouch = new MouseOrTouch { current = go, pressed = go };
+		if (funcName == "OnPress" && obj is bool && (bool)obj) currentTouch = new MouseOrTouch { current = go };
+		else if (funcName == "OnDrag" && obj is Vector2) currentTouch.totalDelta += (Vector2)obj;
 		go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
-		currentTouch = before;
 	}
 }
 
@@ -33,22 +31,12 @@ public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
 	public delegate void BoolDelegate(GameObject go, bool state);
-	public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
-	public object parameter;
 	public VoidDelegate onClick;
-	public VoidDelegate onDoubleClick;
 	public BoolDelegate onPress;
-	public BoolDelegate onHover;
-	public BoolDelegate onSelect;
-	public VectorDelegate onDrag;
 
 	void OnClick() { if (onClick != null) onClick(gameObject); }
-	void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
 	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-	void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
-	void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
-	void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
 
 	public static UIEventListener Get(GameObject go)
 	{
@@ -60,119 +48,86 @@ public class UIEventListener : MonoBehaviour
 
 public class UIEventTrigger : MonoBehaviour
 {
-	public static UIEventTrigger current;
-
 	public List<EventDelegate> onClick = new List<EventDelegate>();
-	public List<EventDelegate> onPress = new List<EventDelegate>();
-	public List<EventDelegate> onRelease = new List<EventDelegate>();
 
-	void OnClick() { Fire(onClick); }
-	void OnPress(bool pressed) { Fire(pressed ? onPress : onRelease); }
-
-	void Fire(List<EventDelegate> list)
-	{
-		if (current != null) return;
-		current = this;
-		EventDelegate.Execute(list);
-		current = null;
-	}
+	void OnClick() { EventDelegate.Execute(onClick); }
 }
 
-// A clickable button: runs onClick when enabled, and shows normalSprite/pressedSprite/disabledSprite on its sprite.
+// A clickable button: runs onClick when enabled (with its collider, if any); shows defaultColor and normalSprite,
+// or pressedSprite while pressed, on its object's widget.
 public class UIButton : MonoBehaviour
 {
-	public enum State { Normal, Hover, Pressed, Disabled }
-
-	public static UIButton current;
-
-	public Color defaultColor = Color.white;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 
 	[SerializeField] string mNormalSprite;
 	[SerializeField] string mPressedSprite;
 	[SerializeField] string mDisabledSprite;
-	State mState = State.Normal;
-	bool mInitDone = false;
-	UISprite mSprite;
-	GameObject mTweenTarget;
+	[NonSerialized] bool mInitDone;
+	[NonSerialized] bool mPressed;
+	[NonSerialized] UISprite mSprite;
+
+	public Color defaultColor
+	{
+		get
+		{
+			UIWidget w = GetComponent<UIWidget>();
+			return w != null ? w.color : Color.white;
+		}
+		set
+		{
+			UIWidget w = GetComponent<UIWidget>();
+			if (w != null) w.color = value;
+		}
+	}
 
 	void OnInit()
 	{
+		if (mInitDone) return;
 		mInitDone = true;
-		if (mTweenTarget == null) mTweenTarget = gameObject;
-		mSprite = mTweenTarget.GetComponent<UISprite>();
+		mSprite = GetComponent<UISprite>();
 		if (mSprite != null && string.IsNullOrEmpty(mNormalSprite)) mNormalSprite = mSprite.spriteName;
 	}
 
 	public string normalSprite
 	{
-		get { if (!mInitDone) OnInit(); return mNormalSprite; }
-		set
-		{
-			if (!mInitDone) OnInit();
-			mNormalSprite = value;
-			if (mState == State.Normal) SetSprite(value);
-		}
+		get { OnInit(); return mNormalSprite; }
+		set { OnInit(); mNormalSprite = value; if (!mPressed) SetSprite(value); }
 	}
 
 	public string pressedSprite
 	{
-		get { if (!mInitDone) OnInit(); return mPressedSprite; }
-		set { if (!mInitDone) OnInit(); mPressedSprite = value; if (mState == State.Pressed) SetSprite(value); }
+		get { OnInit(); return mPressedSprite; }
+		set { OnInit(); mPressedSprite = value; if (mPressed) SetSprite(value); }
 	}
 
 	public string disabledSprite
 	{
-		get { if (!mInitDone) OnInit(); return mDisabledSprite; }
-		set { if (!mInitDone) OnInit(); mDisabledSprite = value; if (mState == State.Disabled) SetSprite(value); }
+		get { OnInit(); return mDisabledSprite; }
+		set { OnInit(); mDisabledSprite = value; }
 	}
 
-	// Enabled, and its collider (when it has one) too.
-	public bool isEnabled
+	bool IsEnabled()
 	{
-		get
-		{
-			if (!enabled) return false;
-			Collider col = GetComponent<Collider>();
-			return col == null || col.enabled;
-		}
-		set
-		{
-			Collider col = GetComponent<Collider>();
-			if (col != null) col.enabled = value;
-			else enabled = value;
-			SetState(value ? State.Normal : State.Disabled, true);
-		}
-	}
-
-	public State state { get { return mState; } set { SetState(value, false); } }
-
-	public void SetState(State state, bool instant)
-	{
-		if (!mInitDone) OnInit();
-		mState = state;
-		if (state == State.Pressed) SetSprite(mPressedSprite);
-		else if (state == State.Disabled) SetSprite(mDisabledSprite);
-		else SetSprite(mNormalSprite);
+		if (!enabled) return false;
+		Collider col = GetComponent<Collider>();
+		return col == null || col.enabled;
 	}
 
 	void SetSprite(string sp)
 	{
-		if (mSprite != null && !string.IsNullOrEmpty(sp) && mSprite.spriteName != sp) mSprite.spriteName = sp;
+		if (mSprite != null && !string.IsNullOrEmpty(sp)) mSprite.spriteName = sp;
 	}
 
 	void OnPress(bool isPressed)
 	{
-		if (isEnabled) SetState(isPressed ? State.Pressed : State.Normal, false);
+		if (!IsEnabled()) return;
+		OnInit();
+		mPressed = isPressed;
+		SetSprite(isPressed ? mPressedSprite : mNormalSprite);
 	}
 
 	void OnClick()
 	{
-		if (current == null && isEnabled)
-		{
-			current = this;
-			EventDelegate.Execute(onClick);
-			current = null;
-		}
+		if (IsEnabled()) EventDelegate.Execute(onClick);
 	}
 }

@@ -1,18 +1,16 @@
 // Stand-in of NGUI's UIGrid (lays its children out in cells on Reposition) and UIWrapContent (endless scrolling of a few children).
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
 	public enum Arrangement { Horizontal, Vertical }
-	public enum Sorting { None, Alphabetic, Horizontal, Vertical }
 
 	public Arrangement arrangement = Arrangement.Horizontal;
-	public Sorting sorting = Sorting.None;
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool hideInactive = true;
 
 	// Asks for a reposition in the next Update.
 	public bool repositionNow { set { if (value) enabled = true; } }
@@ -29,24 +27,8 @@ public class UIGrid : MonoBehaviour
 		enabled = false;
 	}
 
-	public static int SortByName(Transform a, Transform b) { return string.Compare(a.name, b.name); }
 	public static int SortHorizontal(Transform a, Transform b) { return a.localPosition.x.CompareTo(b.localPosition.x); }
 	public static int SortVertical(Transform a, Transform b) { return b.localPosition.y.CompareTo(a.localPosition.y); }
-
-	public List<Transform> GetChildList()
-	{
-		Transform myTrans = transform;
-		List<Transform> list = new List<Transform>();
-		for (int i = 0; i < myTrans.childCount; ++i)
-		{
-			Transform t = myTrans.GetChild(i);
-			if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-		}
-		if (sorting == Sorting.Alphabetic) list.Sort(SortByName);
-		else if (sorting == Sorting.Horizontal) list.Sort(SortHorizontal);
-		else if (sorting == Sorting.Vertical) list.Sort(SortVertical);
-		return list;
-	}
 
 	public void AddChild(Transform trans)
 	{
@@ -55,13 +37,14 @@ public class UIGrid : MonoBehaviour
 		Reposition();
 	}
 
-	// Puts the children in cells from the top-left: along x (Horizontal) or y (Vertical), maxPerLine per line.
+	// Puts the active children in cells from the top-left: along x (Horizontal) or y (Vertical), maxPerLine per line.
 	public virtual void Reposition()
 	{
-		List<Transform> list = GetChildList();
 		int x = 0, y = 0;
-		foreach (Transform t in list)
+		for (int i = 0; i < transform.childCount; ++i)
 		{
+			Transform t = transform.GetChild(i);
+			if (!t.gameObject.activeSelf) continue;
 			float depth = t.localPosition.z;
 			t.localPosition = arrangement == Arrangement.Horizontal
 				? new Vector3(cellWidth * x, -cellHeight * y, depth)
@@ -79,10 +62,9 @@ public class UIWrapContent : MonoBehaviour
 {
 	public int itemSize = 100;
 
-	List<Transform> mChildren = new List<Transform>();
-	UIPanel mPanel;
-	UIScrollView mScroll;
-	bool mHorizontal;
+	[NonSerialized] List<Transform> mChildren = new List<Transform>();
+	[NonSerialized] UIPanel mPanel;
+	[NonSerialized] bool mHorizontal;
 
 	protected virtual void Start()
 	{
@@ -96,10 +78,10 @@ public class UIWrapContent : MonoBehaviour
 	bool CacheScrollView()
 	{
 		mPanel = NGUITools.FindInParents<UIPanel>(gameObject);
-		mScroll = mPanel != null ? mPanel.GetComponent<UIScrollView>() : null;
-		if (mScroll == null) return false;
-		if (mScroll.movement == UIScrollView.Movement.Horizontal) mHorizontal = true;
-		else if (mScroll.movement == UIScrollView.Movement.Vertical) mHorizontal = false;
+		UIScrollView scroll = mPanel != null ? mPanel.GetComponent<UIScrollView>() : null;
+		if (scroll == null) return false;
+		if (scroll.movement == UIScrollView.Movement.Horizontal) mHorizontal = true;
+		else if (scroll.movement == UIScrollView.Movement.Vertical) mHorizontal = false;
 		else return false;
 		return true;
 	}
@@ -110,7 +92,7 @@ public class UIWrapContent : MonoBehaviour
 		if (!CacheScrollView()) return;
 		mChildren.Clear();
 		for (int i = 0; i < transform.childCount; ++i) mChildren.Add(transform.GetChild(i));
-		mChildren.Sort(mHorizontal ? (System.Comparison<Transform>)UIGrid.SortHorizontal : UIGrid.SortVertical);
+		mChildren.Sort(mHorizontal ? (Comparison<Transform>)UIGrid.SortHorizontal : UIGrid.SortVertical);
 		for (int i = 0; i < mChildren.Count; ++i)
 			mChildren[i].localPosition = mHorizontal ? new Vector3(i * itemSize, 0f, 0f) : new Vector3(0f, -i * itemSize, 0f);
 	}

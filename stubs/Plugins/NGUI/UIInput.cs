@@ -4,13 +4,12 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-	public static UIInput current;
-
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	[SerializeField] string mValue = "";
 
+	// The text typed; a change runs onChange.
 	public string value
 	{
 		get { return mValue; }
@@ -19,44 +18,19 @@ public class UIInput : MonoBehaviour
 			if (value == null) value = "";
 			if (mValue == value) return;
 			mValue = value;
-			Fire(onChange);
+			EventDelegate.Execute(onChange);
 		}
 	}
 
-	// The player pressed enter.
-	public void Submit() { Fire(onSubmit); }
-
-	void Fire(List<EventDelegate> list)
-	{
-		if (current != null) return;
-		current = this;
-		EventDelegate.Execute(list);
-		current = null;
-	}
+	// The player pressed enter: runs onSubmit.
+	public void Submit() { EventDelegate.Execute(onSubmit); }
 }
 
 public class UIProgressBar : MonoBehaviour
 {
-	public static UIProgressBar current;
+	[SerializeField] float mValue = 1f;
 
-	public List<EventDelegate> onChange = new List<EventDelegate>();
-
-	[SerializeField] protected float mValue = 1f;
-
-	public float value
-	{
-		get { return mValue; }
-		set
-		{
-			float v = Mathf.Clamp01(value);
-			if (mValue == v) return;
-			mValue = v;
-			if (current != null) return;
-			current = this;
-			EventDelegate.Execute(onChange);
-			current = null;
-		}
-	}
+	public float value { get { return mValue; } set { mValue = Mathf.Clamp01(value); } }
 }
 
 public class UISlider : UIProgressBar { }

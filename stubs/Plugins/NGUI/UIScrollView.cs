@@ -1,9 +1,10 @@
 // Stand-in of NGUI's scrolling: UIScrollView (moves its panel on drags), UIDragScrollView, SpringPanel, UIDraggableCamera, UIDragCamera.
+using System;
 using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
 {
-	public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+	public enum Movement { Horizontal, Vertical, Unrestricted }
 
 	public delegate void OnDragNotification();
 
@@ -11,12 +12,12 @@ public class UIScrollView : MonoBehaviour
 	public OnDragNotification onDragStarted;
 	public OnDragNotification onDragFinished;
 
-	UIPanel mPanel;
-	bool mStartSaved;
-	Vector3 mStartPos;
-	Vector2 mStartOffset;
-	bool mPressed;
-	bool mDragStarted;
+	[NonSerialized] UIPanel mPanel;
+	[NonSerialized] bool mStartSaved;
+	[NonSerialized] Vector3 mStartPos;
+	[NonSerialized] Vector2 mStartOffset;
+	[NonSerialized] bool mPressed;
+	[NonSerialized] bool mDragStarted;
 
 	public UIPanel panel
 	{
@@ -99,7 +100,7 @@ public class UIScrollView : MonoBehaviour
 // Put on an item of a scroll view: its touches drag the scroll view.
 public class UIDragScrollView : MonoBehaviour
 {
-	UIScrollView mScroll;
+	[NonSerialized] UIScrollView mScroll;
 
 	UIScrollView ScrollView
 	{
@@ -118,8 +119,6 @@ public class UIDragScrollView : MonoBehaviour
 public class SpringPanel : MonoBehaviour
 {
 	public delegate void OnFinished();
-
-	public static SpringPanel current;
 
 	public Vector3 target = Vector3.zero;
 	public float strength = 10f;
@@ -148,12 +147,7 @@ public class SpringPanel : MonoBehaviour
 			co.y -= offset.y;
 			panel.clipOffset = co;
 		}
-		if (done && onFinished != null)
-		{
-			current = this;
-			onFinished();
-			current = null;
-		}
+		if (done && onFinished != null) onFinished();
 	}
 
 	public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
@@ -171,13 +165,11 @@ public class SpringPanel : MonoBehaviour
 // A camera that the player drags to look around a large area (e.g. the outfit boxes).
 public class UIDraggableCamera : MonoBehaviour
 {
-	public Vector2 scale = Vector2.one;
-
 	// The camera moves against the finger.
 	public void Drag(Vector2 delta)
 	{
 		if (!enabled) return;
-		transform.localPosition -= new Vector3(delta.x * scale.x, delta.y * scale.y, 0f);
+		transform.localPosition -= new Vector3(delta.x, delta.y, 0f);
 	}
 }
 

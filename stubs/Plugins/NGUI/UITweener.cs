@@ -1,4 +1,5 @@
 // Stand-in of NGUI's UITweener: base of the tweens; runs over game time (Time.deltaTime) in Update, then fires onFinished.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,12 +14,12 @@ public abstract class UITweener : MonoBehaviour
 	public float duration = 1f;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
-	bool mStarted = false;
-	float mStartTime = 0f;
-	float mDuration = 0f;
-	float mAmountPerDelta = 1000f;
-	float mFactor = 0f;
-	List<EventDelegate> mTemp;
+	[NonSerialized] bool mStarted = false;
+	[NonSerialized] float mStartTime = 0f;
+	[NonSerialized] float mDuration = 0f;
+	[NonSerialized] float mAmountPerDelta = 1000f;
+	[NonSerialized] float mFactor = 0f;
+	[NonSerialized] List<EventDelegate> mTemp;
 
 	// How much of the way one second covers; negative when playing in reverse.
 	float amountPerDelta

@@ -4,24 +4,18 @@ using UnityEngine;
 public abstract class UIRect : MonoBehaviour
 {
 	public abstract float alpha { get; set; }
-
-	public Transform cachedTransform { get { return transform; } }
-	public GameObject cachedGameObject { get { return gameObject; } }
 }
 
 public class UIWidget : UIRect
 {
 	public enum AspectRatioSource { Free, BasedOnWidth, BasedOnHeight }
-	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
 
 	[SerializeField] protected Color mColor = Color.white;
-	[SerializeField] protected Pivot mPivot = Pivot.Center;
 	[SerializeField] protected int mWidth = 100;
 	[SerializeField] protected int mHeight = 100;
 	[SerializeField] protected int mDepth = 0;
-
 	[SerializeField] protected AspectRatioSource mKeepAspectRatio = AspectRatioSource.Free;
-	public float aspectRatio = 1f;
+	float mAspectRatio = 1f;
 
 	public Color color { get { return mColor; } set { mColor = value; } }
 
@@ -36,8 +30,6 @@ public class UIWidget : UIRect
 		}
 	}
 
-	public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
-
 	public int depth { get { return mDepth; } set { mDepth = value; } }
 
 	// Setting one side of a widget that keeps its aspect ratio also sets the other side.
@@ -47,8 +39,8 @@ public class UIWidget : UIRect
 		set
 		{
 			mWidth = Mathf.Max(value, 2);
-			if (mKeepAspectRatio == AspectRatioSource.BasedOnWidth) mHeight = Mathf.RoundToInt(mWidth / aspectRatio);
-			else if (mKeepAspectRatio == AspectRatioSource.Free) aspectRatio = mWidth / (float)mHeight;
+			if (mKeepAspectRatio == AspectRatioSource.BasedOnWidth) mHeight = Mathf.RoundToInt(mWidth / mAspectRatio);
+			else if (mKeepAspectRatio == AspectRatioSource.Free) mAspectRatio = mWidth / (float)mHeight;
 		}
 	}
 
@@ -58,8 +50,8 @@ public class UIWidget : UIRect
 		set
 		{
 			mHeight = Mathf.Max(value, 2);
-			if (mKeepAspectRatio == AspectRatioSource.BasedOnHeight) mWidth = Mathf.RoundToInt(mHeight * aspectRatio);
-			else if (mKeepAspectRatio == AspectRatioSource.Free) aspectRatio = mWidth / (float)mHeight;
+			if (mKeepAspectRatio == AspectRatioSource.BasedOnHeight) mWidth = Mathf.RoundToInt(mHeight * mAspectRatio);
+			else if (mKeepAspectRatio == AspectRatioSource.Free) mAspectRatio = mWidth / (float)mHeight;
 		}
 	}
 
@@ -69,16 +61,14 @@ public class UIWidget : UIRect
 		set
 		{
 			if (mKeepAspectRatio == value) return;
+			if (mKeepAspectRatio == AspectRatioSource.Free) mAspectRatio = mWidth / (float)mHeight;
 			mKeepAspectRatio = value;
-			if (value == AspectRatioSource.BasedOnWidth) mHeight = Mathf.RoundToInt(mWidth / aspectRatio);
-			else if (value == AspectRatioSource.BasedOnHeight) mWidth = Mathf.RoundToInt(mHeight * aspectRatio);
-			else aspectRatio = mWidth / (float)mHeight;
+			if (value == AspectRatioSource.BasedOnWidth) mHeight = Mathf.RoundToInt(mWidth / mAspectRatio);
+			else if (value == AspectRatioSource.BasedOnHeight) mWidth = Mathf.RoundToInt(mHeight * mAspectRatio);
 		}
 	}
 
 	public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
-
-	public virtual Texture mainTexture { get { return null; } set { } }
 
 	// Sizes the widget to its picture; a picture the stand-in does not know leaves the size as it is.
 	public virtual void MakePixelPerfect() { }

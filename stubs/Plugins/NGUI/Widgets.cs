@@ -24,7 +24,7 @@ public class UITexture : UIBasicSprite
 {
 	[SerializeField] Texture mTexture;
 
-	public override Texture mainTexture { get { return mTexture; } set { mTexture = value; } }
+	public Texture mainTexture { get { return mTexture; } set { mTexture = value; } }
 
 	public override void MakePixelPerfect()
 	{

@@ -1,0 +1,67 @@
+// The start: a short console program that plays Unity's part. It sets the data folder, registers the scene
+// builders, loads the first scene and runs frames; typed commands on standard input stand for the player's
+// touches and eyes: tap <path> [method], type <path> <text>, show, frames <n>, quit.
+using System;
+using System.IO;
+using UnityEngine;
+
+static class Program
+{
+	const int SettleFrames = 90;
+
+	static void Main(string[] args)
+	{
+		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "game-host-data");
+		Application.LoadLevel(args.Length > 0 ? args[0] : "Login");
+		HostLoop.Frames(SettleFrames);
+		string line;
+		while ((line = Console.ReadLine()) != null && Command(line.Trim())) { }
+	}
+
+	static bool Command(string line)
+	{
+		string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return true;
+		GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+		switch (words[0])
+		{
+			case "quit": return false;
+			case "show": Show(); return true;
+			case "frames": HostLoop.Frames(int.Parse(words[1])); return true;
+			case "tap":
+				if (target == null) break;
+				if (words.Length > 2) target.SendMessage(words[2]);
+				else UICamera.Notify(target, "OnClick", null);
+				HostLoop.Frames(SettleFrames);
+				return true;
+			case "type":
+				if (target == null || target.GetComponent<UIInput>() == null) break;
+				target.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : "";
+				HostLoop.Frames(SettleFrames);
+				return true;
+			default:
+				Console.WriteLine("commands: tap <path> [method] | type <path> <text> | show | frames <n> | quit");
+				return true;
+		}
+		Console.WriteLine("no active object " + (words.Length > 1 ? words[1] : ""));
+		return true;
+	}
+
+	// Every active object, by path, with the text of its label.
+	static void Show()
+	{
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+		{
+			if (go.transform.parent != null) continue;
+			Show(go.transform, go.name);
+		}
+	}
+
+	static void Show(Transform t, string path)
+	{
+		UILabel label = t.GetComponent<UILabel>();
+		Console.WriteLine(label != null ? path + " \"" + label.text + "\"" : path);
+		for (int i = 0; i < t.childCount; i++)
+			if (t.GetChild(i).gameObject.activeSelf) Show(t.GetChild(i), path + "/" + t.GetChild(i).name);
+	}
+}
