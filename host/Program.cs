@@ -1,5 +1,5 @@
-// The start: a short console program that plays Unity's part. It sets the data folder, registers the scene
-// builders, loads the first scene and runs frames; typed commands on standard input stand for the player's
+// The start: a short console program that plays Unity's part. It sets the data folder, starts the game server's
+// stand-in unless a server URL is given, registers the scene builders, loads the first scene and runs frames; typed commands on standard input stand for the player's
 // touches and eyes: tap <path> [method], type <path> <text>, show, frames <n>, quit.
 using System;
 using System.IO;
@@ -12,6 +12,8 @@ static class Program
 	static void Main(string[] args)
 	{
 		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "game-host-data");
+		string server = Environment.GetEnvironmentVariable("GAME_SERVER");
+		PL.Network.APIConfig.ServerPath = string.IsNullOrEmpty(server) ? new GameServer.Server().Start() : server;
 		Application.LoadLevel(args.Length > 0 ? args[0] : "Login");
 		HostLoop.Frames(SettleFrames);
 		string line;

@@ -1,5 +1,5 @@
 // Stand-in of Unity's WWW, WWWForm, AssetBundle and Caching (UnityEngine): a WWW makes a real HTTP request at once
-// (blocking; the servers are on loopback) and is done when constructed; file:// reads a file. Asset bundles hold
+// (blocking; the servers are on loopback) and, as in Unity, is seen done from the next frame; file:// reads a file. Asset bundles hold
 // blank assets named as asked.
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,8 @@ namespace UnityEngine
 		Texture2D textureValue;
 
 		public string error { get; private set; }
-		public bool isDone { get { return true; } }
+		readonly int doneFrame = Time.frameCount + 1;
+		public bool isDone { get { return Time.frameCount >= doneFrame; } }
 		public byte[] bytes { get { return data; } }
 		// Decoded as UTF-8; a byte order mark stays (U+FEFF), as in Unity (the game's API reader relies on it).
 		public string text { get { return Encoding.UTF8.GetString(data); } }

@@ -24,6 +24,34 @@ static class GameWorld
             DAOStaticService.Add(Path.GetFileNameWithoutExtension(file), File.ReadAllText(file));
     }
 
+    static GameServer.Server server;
+
+    // The server stand-in, started once on a free loopback port; the client points at it.
+    public static GameServer.Server Server
+    {
+        get
+        {
+            if (server == null)
+            {
+                server = new GameServer.Server(Path.Combine(Root, "src", "StaticData"));
+                server.Start();
+            }
+            PL.Network.APIConfig.ServerPath = server.Url;
+            return server;
+        }
+    }
+
+    // A player the server knows, signed in on this device.
+    public static GameServer.Player SignIn(string name = "Mia")
+    {
+        var device = Guid.NewGuid().ToString("N");
+        GameServer.Player player;
+        lock (Server.World) player = Server.World.CreatePlayer(device, name);
+        UserRecordInfo.DeviceUID = device;
+        UserRecordInfo.player = new PlayerData { Playerid = player.Id };
+        return player;
+    }
+
     public static string Fresh()
     {
         HostLoop.Reset();
