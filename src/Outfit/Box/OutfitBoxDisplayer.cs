@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Assets.Script.Application.Controller.MyOutfitBox;
 using Assets.Script.Application.Controller.OutfitBox;
 
 public class OutfitBoxDisplayer : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Script.Application.Controller.Player;
 
 public class CGPanel : MonoBehaviour {
 	

@@ -1,6 +1,4 @@
 using Assets.Script.Application.ChapterContentCommand;
-using Assets.Script.Application.Talk;
-using Assets.Script.ContentCommandInterface;
 using UnityEngine;
 
 public class CommanderController {

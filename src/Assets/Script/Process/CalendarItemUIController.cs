@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Assets.Script.DataAccess;
-using Assets.Script.Application.DataService;
 
 [ExecuteInEditMode]
 public class CalendarItemUIController : MonoBehaviour {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Assets.Script.DataAccess;
-using Assets.Script.Application.DataService;
 
 public class CalendarPlayUIController : MonoBehaviour {
     #region 財產

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PL.Asset;
 
 public class PreloadObjController : MonoBehaviour {
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Script.DataAccess;
 using Assets.Script.Application.Controller.OutfitBox;
-using Assets.Script.Application.Service.OutfitBox;
 using System.Collections;
 
 public class OutfitBoxManager : MonoBehaviour,IObservVisual

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Assets.Script.Application.Controller.OutfitBox;
-using Assets.Script.ImageAccess;
 using System;
 
 public class SceneLoadingUIController : MonoBehaviour

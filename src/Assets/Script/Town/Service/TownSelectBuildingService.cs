@@ -1,7 +1,6 @@
 using UnityEngine;
 using PL;
 using PL.Scene.VogueUI;
-using PL.Scene.SuperMall;
 
 namespace PL.Scene.Town
 {

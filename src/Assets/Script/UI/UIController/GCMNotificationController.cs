@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using NativePlugins.GCMNotification;
 
 public class GCMNotificationController : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using System;
 using PL;
 using Assets.Script.DataAccess;
 using Assets.Script.DataAccess.DataStruct;
-using PL.Scene.UI;
 
 namespace PL.Scene.VogueUI
 {

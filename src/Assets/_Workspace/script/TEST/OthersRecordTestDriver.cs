@@ -2,7 +2,6 @@ using UnityEngine;
 using Assets.Script.DataAccess;
 using System;
 using System.Collections.Generic;
-using Assets.Script.DataAccess.HTTP;
 
 public class OthersRecordTestDriver : MonoBehaviour {
     public bool useFakeData;

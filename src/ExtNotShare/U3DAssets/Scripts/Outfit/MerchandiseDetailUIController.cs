@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Assets.Script.DataAccess;
-using Assets.Script.ServerConnection.Http.Impl;
 
 public class MerchandiseDetailUIController
 {

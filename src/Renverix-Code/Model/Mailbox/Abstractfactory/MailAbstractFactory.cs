@@ -1,4 +1,3 @@
-using Assets.Script.Application.Model.DialogUI;
 using Assets.Script.DataAccess.DataStruct;
 
 public abstract class MailAbstractFactory

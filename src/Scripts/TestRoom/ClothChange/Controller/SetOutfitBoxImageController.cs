@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Assets.Script.DAO;
 using Assets.Script.Application.Controller.OutfitBox;
-using Assets.Script.Application.System.DataSave;
 
 public class SetOutfitBoxImageController
 {

@@ -1,13 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Script.Common;
-using Zion.Application.Model.Mail;
-using PL.Asset;
-using Assets.Script.Application.Model.DialogUI;
-using Assets.Script.Application.Controller.Dialog;
-using Assets.Script.Application.Controller.Dialog.DialogType;
-using Assets.Script.Application.Model.Dialog;
-using Assets.Script.Application.Model.Dialog.ServerMessageDialog.AllStyle;
 using Assets.Script.DataAccess.DataStruct;
 
 namespace Assets.Script.Application.Controller.Mail

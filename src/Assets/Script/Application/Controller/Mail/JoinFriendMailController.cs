@@ -1,4 +1,3 @@
-using Assets.Script.Application.Model.DialogUI;
 using System;
 using System.Collections.Generic;
 

@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Script.Application.Model.Dialog;
 using Assets.Script.DataAccess.DataStruct;
-using Assets.Script.Application.Model.DialogUI;
 using Assets.Script.Application.Controller.Mail;
-using Assets.Script.Application.Model.Dialog.ServerMessageDialog.AllStyle;
 
 public class MailUIController : MonoBehaviour
 {

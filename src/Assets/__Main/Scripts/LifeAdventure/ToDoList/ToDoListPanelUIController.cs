@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using DateTimeExtension;
 using UnityEngine;
 
 public class ToDoListPanelUIController {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Assets.Script.Application.Model.Dialog;
-using Assets.Script.Application.Model.Dialog.ServerMessageDialog.AllStyle;
 using PL.Network;
 
 public class VersionCodeManager : MonoBehaviour

@@ -4,8 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Script.DataAccess.DataStruct;
-using Assets.Script.Application.Model.Dialog.ServerMessageDialog;
-using Assets.Script.Application.Model.Dialog.ServerMessageDialog.AllStyle;
 
 public class FileLoader : MonoBehaviour
 {

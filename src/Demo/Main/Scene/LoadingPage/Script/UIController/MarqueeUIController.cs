@@ -1,6 +1,4 @@
 using Assets.Script.DataAccess.DataStruct;
-using Assets.Script.Common;
-using Assets.Script.DataAccess.XMLService;
 using UnityEngine;
 
 
