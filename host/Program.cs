@@ -14,6 +14,7 @@ static class Program
 		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "game-host-data");
 		string server = Environment.GetEnvironmentVariable("GAME_SERVER");
 		PL.Network.APIConfig.ServerPath = string.IsNullOrEmpty(server) ? new GameServer.Server().Start() : server;
+		Scenes.Register();
 		Application.LoadLevel(args.Length > 0 ? args[0] : "Login");
 		HostLoop.Frames(SettleFrames);
 		string line;

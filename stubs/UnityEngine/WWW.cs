@@ -90,8 +90,9 @@ namespace UnityEngine
 
 	public sealed class AssetBundle : Object
 	{
-		// A blank texture of that name.
-		public Object Load(string name) { return Resources.Blank(typeof(Texture2D), name); }
+		// A blank asset of that name and type (a texture when a Texture is asked).
+		public Object Load(string name) { return Load(name, typeof(Texture2D)); }
+		public Object Load(string name, System.Type type) { return Resources.Blank(type, name); }
 		public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
 	}
 

@@ -16,7 +16,7 @@ public class SceneLoadingUIController : MonoBehaviour
         {
             Async.allowSceneActivation = true;
         });
-        AudioPlayer.StopAll(isReset: true);
+        AudioPlayer.StopAll(includeBGM: true);
     }
 
     public IEnumerator loadScene()

@@ -1,0 +1,9 @@
+// The Login scene's builder.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Login()
+	{
+	}
+}

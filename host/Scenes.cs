@@ -1,0 +1,19 @@
+// The scenes the game loads: one builder each, creating that scene's root objects with the real controllers and
+// the inspector values they need, as Unity's scene files would (objects come by the prefab rule where it fits).
+using UnityEngine;
+
+public static partial class Scenes
+{
+	public static void Register()
+	{
+		HostLoop.RegisterScene("Login", Login);
+		HostLoop.RegisterScene("LoadingPage", LoadingPage);
+		HostLoop.RegisterScene("HomePage", HomePage);
+	}
+
+	// An object made from the prefab at that resources path.
+	static GameObject Prefab(string path)
+	{
+		return Object.Instantiate(Resources.Load(path)) as GameObject;
+	}
+}
