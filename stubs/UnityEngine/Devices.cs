@@ -1,4 +1,4 @@
-// Stand-in of Unity's device and platform classes (UnityEngine): Screen, SleepTimeout, Input, GUI and the Android
+// Stand-in of Unity's device and platform classes (UnityEngine): Screen, SleepTimeout, SystemInfo, Input, GUI and the Android
 // bridge (AndroidJavaClass/AndroidJavaObject). They accept calls and return defaults.
 namespace UnityEngine
 {
@@ -12,6 +12,15 @@ namespace UnityEngine
 	public sealed class SleepTimeout
 	{
 		public const int NeverSleep = -1;
+	}
+
+	// A stand-in device is its data folder: one stable id per Application.persistentDataPath.
+	public sealed class SystemInfo
+	{
+		public static string deviceUniqueIdentifier
+		{
+			get { return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(Application.persistentDataPath))).ToLowerInvariant(); }
+		}
 	}
 
 	// No touches, clicks or keys: the host delivers taps through the game's UI stand-ins instead.

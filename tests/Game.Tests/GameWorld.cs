@@ -52,11 +52,11 @@ static class GameWorld
         return player;
     }
 
-    public static string Fresh()
+    public static string Fresh(bool staticData = true)
     {
         HostLoop.Reset();
         DAOFactory.DisposeAllDAO();
-        LoadStaticData();
+        if (staticData) LoadStaticData();
         var data = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);
         Application.persistentDataPath = data;

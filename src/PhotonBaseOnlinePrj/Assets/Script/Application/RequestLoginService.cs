@@ -1,5 +1,6 @@
 using System;
 using PL.Network;
+using UnityEngine;
 
 public class CreatePlayerRequest
 {
@@ -17,6 +18,8 @@ public class RequestLoginService
 
     public void RequestTutorialState(Action<int> onFinished)
     {
+        ResetDeviceID();
+
         GetTutorialStateAPI.Send sendData = new GetTutorialStateAPI.Send
                                                 {
                                                     deviceUID = UserRecordInfo.DeviceUID,
@@ -102,5 +105,7 @@ public class RequestLoginService
     
     void ResetDeviceID()
     {
+        UserRecordInfo.DeviceUID = PlayerPrefs.GetString(DEVICE_ID_KEY, SystemInfo.deviceUniqueIdentifier);
+        PlayerPrefs.SetString(DEVICE_ID_KEY, UserRecordInfo.DeviceUID);
     }
 }

@@ -40,7 +40,7 @@ public class FileLoader : MonoBehaviour
             if (!IsInsideFolder(UserRecordInfo.savePath + "/" + bundle.Version, url))
                 continue;
 
-            string downloadUrl = bundle.ServerPath +"/"+ url; //Server下載路徑
+            string downloadUrl = bundle.Path +"/"+ url; //Server下載路徑
 
             WWW url_bundle = new WWW(downloadUrl);
             while (!url_bundle.isDone)
@@ -54,6 +54,7 @@ public class FileLoader : MonoBehaviour
                 continue;
             }
 
+            Version = bundle.Version;
             CheckFolderExists(UserRecordInfo.savePath + "/" + bundle.Version);
             WriteData(UserRecordInfo.savePath + "/" + bundle.Version, url, url_bundle);
             ReloadOnFinish(bundle);
