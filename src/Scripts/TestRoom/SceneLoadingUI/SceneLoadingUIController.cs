@@ -19,6 +19,11 @@ public class SceneLoadingUIController : MonoBehaviour
         AudioPlayer.StopAll(includeBGM: true);
     }
 
+    void Start()
+    {
+        StartCoroutine(loadScene());
+    }
+
     public IEnumerator loadScene()
     {
         UnityEngine.Screen.sleepTimeout = -1;
@@ -93,6 +98,7 @@ public class SceneLoadingUIController : MonoBehaviour
             SceneLoadingUI.EnableLoader(daoNetworkLoader);
             daoNetworkLoader.StartLoadDAO();
             TotleDAO = daoNetworkLoader.totalDAO;
+            if (TotleDAO == 0) daoNetworkLoader.LoadOnFinish(true);
             return daoNetworkLoader;
         }
         return null;
