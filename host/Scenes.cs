@@ -11,9 +11,11 @@ public static partial class Scenes
 		HostLoop.RegisterScene("HomePage", HomePage);
 	}
 
-	// An object made from the prefab at that resources path.
+	// An object made from the prefab at that resources path, named as in a scene file (no "(Clone)").
 	static GameObject Prefab(string path)
 	{
-		return Object.Instantiate(Resources.Load(path)) as GameObject;
+		GameObject go = Object.Instantiate(Resources.Load(path)) as GameObject;
+		go.name = go.name.Replace("(Clone)", "");
+		return go;
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Game.Tests;
 
 // Puts the game's static state where a test expects it: src/StaticData in DAOStaticService, a fresh data folder,
-// no DAO cached from an earlier test.
+// no DAO, scene or player left by an earlier test.
 static class GameWorld
 {
     public static string Root
@@ -56,6 +56,9 @@ static class GameWorld
     {
         HostLoop.Reset();
         DAOFactory.DisposeAllDAO();
+        SceneInfo.LoadNextScene = string.Empty;
+        UserRecordInfo.player = new PlayerData();
+        UserRecordInfo.teachStatus = 0;
         if (staticData) LoadStaticData();
         var data = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);

@@ -20,8 +20,6 @@ public class LoginTests
         // Only what this start downloads: no static table or downloaded file of an earlier test.
         ((Dictionary<string, string>)typeof(DAOStaticRepository).GetField("DictStaticJsonData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         UserRecordInfo.ReloadFileData.Clear();
-        UserRecordInfo.player = new PlayerData();
-        SceneInfo.LoadNextScene = string.Empty;
         server.AppVersion = null;
         server.ServerStatus = 0;
         lock (server.World) callsBefore = server.Calls.Count;
