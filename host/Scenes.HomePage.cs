@@ -1,9 +1,60 @@
-// The HomePage scene's builder.
+// The HomePage scene's builder: under the UI root, the home page (HomePageUIController: coins, e-currency,
+// background, the phone's calls), its top panel (CharacterPanelUI), the mascot's notice (NoticeUI) and the bottom
+// bar (MainMenuUI with MenuNotifier). Buttons call what their inspector wiring would.
 using UnityEngine;
 
 public static partial class Scenes
 {
 	static void HomePage()
 	{
+		GameObject root = new GameObject("UIRoot");
+		root.AddComponent<UIRoot>();
+		GameObject page = Child(root, Prefab("HomePageUIController"), "HomePage");
+		root.AddComponent<SwitchUIRootController>();
+
+		CharacterPanelUI panel = Child(page, Prefab("CharacterPanelUI"), "CharacterPanel").GetComponent<CharacterPanelUI>();
+		Button(panel.Profile, panel, "OnProfileClick");
+		Button(panel.Testroom, panel, "OnTestroomCleckEvent");
+		Button(panel.Mail, panel, "OnMailClickEvent");
+		Button(panel.Social, panel, "OnSocialClickEvent");
+		Button(panel.Option, panel, "OnOptionClickEvent");
+		Button(Child(panel.gameObject, new GameObject(), "OutfitBox").AddComponent<UISprite>(), panel, "OnOutfitBoxClickEvent");
+
+		NoticeUI notice = Child(page, Prefab("NoticeUI"), "Notice").GetComponent<NoticeUI>();
+		Button(notice.mascotUI, notice, "ClickMascotUIEvent");
+
+		Child(page, MainMenu(), "MainMenu");
+	}
+
+	// The bottom bar of the scenes: home (top-up on the home page, back elsewhere), diary, story, city and dating
+	// (each through LoadingPage), with MenuNotifier's hints.
+	static GameObject MainMenu()
+	{
+		GameObject bar = Prefab("MainMenuUI");
+		MainMenuUI menu = bar.GetComponent<MainMenuUI>();
+		GameObject home = menu.HomePageSprite.gameObject;
+		home.AddComponent<UIButton>();
+		home.AddComponent<HomeButtonUI>().label = Child(home, new GameObject(), "label").AddComponent<UILabel>();
+		Button(menu.HomePageSprite, menu, "OnHomePageClickEvent");
+		Button(menu.DiaryPageSprite, menu, "OnDiaryPageClickEvent");
+		Button(menu.StoryPageSprite, menu, "OnStoryPageClickEvent");
+		Button(menu.CityPageSprite, menu, "OnCityPageClickEvent");
+		Button(menu.DatingPageSprite, menu, "OnDatingCartePageClickEvent");
+		Child(bar, Prefab("MenuNotifier"), "MenuNotifier");
+		return bar;
+	}
+
+	static GameObject Child(GameObject parent, GameObject child, string name)
+	{
+		child.name = name;
+		child.transform.parent = parent.transform;
+		return child;
+	}
+
+	// A tap on the widget's object calls the target's method.
+	static void Button(Component widget, MonoBehaviour target, string method)
+	{
+		UIButton button = widget.GetComponent<UIButton>() ?? widget.gameObject.AddComponent<UIButton>();
+		button.onClick.Add(new EventDelegate(target, method));
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PL.Scene.Town;
 using System;
 
 public class ToDoListService

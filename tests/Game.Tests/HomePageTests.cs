@@ -1,0 +1,73 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests;
+
+// The home page as a signed-in player reaches it: the LoadingPage has loaded the player's data, the Login scene's
+// GameSetting object (AssetBundleService) is kept across scenes.
+public class HomePageTests
+{
+    readonly GameServer.Player player;
+
+    public HomePageTests()
+    {
+        GameWorld.Fresh();
+        Scenes.Register();
+        player = GameWorld.SignIn();
+        ToDoListService.CleanDailyDate();
+        var setting = new GameObject("GameSetting");
+        setting.AddComponent<DontDestroyOnLoadSpace>();
+        setting.AddComponent<AssetBundleService>();
+        HostLoop.Frame();
+    }
+
+    void Enter()
+    {
+        bool loaded = false;
+        DAOFactory.GetProxyDAO(ProxyDAOType.PlayerData).RequestMainData(d => loaded = true);
+        Assert.True(HostLoop.RunUntil(() => loaded, 100));
+        Application.LoadLevel("HomePage");
+        HostLoop.Frames(5);
+    }
+
+    static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+    [Fact]
+    public void TheHomePageShowsTheServersCoinsAndItsStoryButtonGoesThroughTheLoadingPage()
+    {
+        player.GameCoins = 4321;
+        player.eCurrency = 56;
+        player.ThemeNow = 2;
+        Enter();
+
+        Assert.Equal("4321", Text("UIRoot/HomePage/HomePageUI/playerCoin"));
+        Assert.Equal("56", Text("UIRoot/HomePage/HomePageUI/playereCurrency"));
+        Assert.Equal("儲 值", Text("UIRoot/HomePage/MainMenu/HomePageSprite/label"));
+        Assert.True(HostLoop.RunUntil(() => GameObject.Find("UIRoot/HomePage/HomePageUI/Background").GetComponent<UITexture>().mainTexture != null, 30));
+        Assert.Equal("bg_player_2", GameObject.Find("UIRoot/HomePage/HomePageUI/Background").GetComponent<UITexture>().mainTexture.name);
+
+        UICamera.Notify(GameObject.Find("UIRoot/HomePage/MainMenu/StoryPageSprite"), "OnClick", null);
+        HostLoop.Frames(2);
+        Assert.Equal("LoadingPage", Application.loadedLevelName);
+        Assert.Equal("StoryPage", SceneInfo.LoadNextScene);
+        Assert.Null(GameObject.Find("UIRoot"));
+    }
+
+    [Fact]
+    public void TheHomePageFollowsThePlayersDataAndTheDailyListThenThePhone()
+    {
+        player.LoveEnergy = 600;
+        Enter();
+        Assert.NotNull(GameObject.Find("UIRoot/HomePage/MainMenu/MenuNotifier/CityPageHint/hint"));
+        Assert.Null(GameObject.Find("UIRoot/HomePage/MainMenu/MenuNotifier/StoryPageHint/hint"));
+
+        player.GameCoins = 77;
+        ReLoadDAOService.ReLoadDAO(ProxyDAOType.PlayerData, null);
+        Assert.True(HostLoop.RunUntil(() => Text("UIRoot/HomePage/HomePageUI/playerCoin") == "77", 100));
+
+        GameObject.Find("ToDoListPanel(Clone)").SendMessage("OnCloseClick");
+        HostLoop.Frame();
+        Assert.Null(GameObject.Find("ToDoListPanel(Clone)"));
+        Assert.NotEqual("", GameObject.Find("UIRoot/PhoneRoot(Clone)/CharacterLabel").GetComponent<UILabel>().text);
+    }
+}
