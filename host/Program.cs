@@ -13,7 +13,15 @@ static class Program
 	{
 		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "game-host-data");
 		string server = Environment.GetEnvironmentVariable("GAME_SERVER");
-		PL.Network.APIConfig.ServerPath = string.IsNullOrEmpty(server) ? new GameServer.Server().Start() : server;
+		if (string.IsNullOrEmpty(server))
+		{
+			var own = new GameServer.Server();
+			server = own.Start();
+			// The in-process server knows this device as a player past the tutorial, unless GAME_NEW_DEVICE is set.
+			if (Environment.GetEnvironmentVariable("GAME_NEW_DEVICE") == null)
+				own.World.CreatePlayer(PlayerPrefs.GetString("DeviceID", SystemInfo.deviceUniqueIdentifier), "玩家", 3);
+		}
+		PL.Network.APIConfig.ServerPath = server;
 		Scenes.Register();
 		Application.LoadLevel(args.Length > 0 ? args[0] : "Login");
 		HostLoop.Frames(SettleFrames);

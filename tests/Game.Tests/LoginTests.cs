@@ -36,15 +36,18 @@ public class LoginTests
     }
 
     [Fact]
-    public void AReturningDeviceLogsInAndGoesToTheHomePageThroughTheLoadingPage()
+    public void AReturningDeviceLogsInAndReachesTheHomePageShowingTheServersCoins()
     {
         GameServer.Player player;
         lock (server.World) player = server.World.CreatePlayer(Guid.NewGuid().ToString("N"), "Mia", 3);
+        player.GameCoins = 2345;
         PlayerPrefs.SetString("DeviceID", player.DeviceUID);
         StartAndReachTheLoadingPage();
         Assert.Equal(player.Id, UserRecordInfo.player.Playerid);
         Assert.Equal("HomePage", SceneInfo.LoadNextScene);
-        Assert.NotNull(Object.FindObjectOfType<AssetBundleService>());
+        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "HomePage", 300));
+        HostLoop.Frames(5);
+        Assert.Equal("2345", GameObject.Find("UIRoot/HomePage/HomePageUI/playerCoin").GetComponent<UILabel>().text);
     }
 
     [Fact]
