@@ -9,6 +9,7 @@ public static partial class Scenes
 		HostLoop.RegisterScene("Login", Login);
 		HostLoop.RegisterScene("LoadingPage", LoadingPage);
 		HostLoop.RegisterScene("HomePage", HomePage);
+		HostLoop.RegisterScene("NewTeach", NewTeach);
 	}
 
 	// An object made from the prefab at that resources path.

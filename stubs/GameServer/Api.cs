@@ -23,6 +23,11 @@ namespace GameServer
 		readonly Server server;
 		readonly World world;
 		readonly Dictionary<string, Func<Request, object>> handlers;
+		// Face and hair cloth ids of each player icon, as the client's PlayerIconDAO has them.
+		static readonly Dictionary<int, int[]> IconClothes = new Dictionary<int, int[]>
+		{
+			{ 1, new[] { 239, 71 } }, { 2, new[] { 237, 241 } }, { 3, new[] { 238, 242 } }, { 4, new[] { 240, 243 } }
+		};
 
 		class Request
 		{
@@ -294,6 +299,14 @@ namespace GameServer
 						p.Name = r.Str("name");
 						p.Icon = r.Int("iconid");
 						p.Constellation = r.Int("constellation");
+						// The icon's face and hair (the client's PlayerIconDAO) become the player's own and are worn.
+						int[] faceHair;
+						if (IconClothes.TryGetValue(p.Icon, out faceHair))
+							foreach (int cloth in faceHair)
+							{
+								world.Give(p, world.ClothItem(cloth), 1);
+								if (!p.Dressing.Contains(cloth)) p.Dressing.Add(cloth);
+							}
 						p.Tutorial = Math.Max(p.Tutorial, 2);
 						return new { playerID = p.Id, createstate = 1 };
 					} },
