@@ -1,6 +1,7 @@
 // The start: a short console program that plays Unity's part. It sets the data folder, starts the game server's
-// stand-in unless a server URL is given, registers the scene builders, loads the first scene and runs frames; typed commands on standard input stand for the player's
-// touches and eyes: tap <path> [method], type <path> <text>, show, frames <n>, quit.
+// stand-in unless a server URL is given, registers the scene builders, loads the first scene and runs frames;
+// typed commands on standard input stand for the player's touches and eyes: tap <path> [method],
+// type <path> <text> (or a slider's value), show, frames <n>, quit.
 using System;
 using System.IO;
 using UnityEngine;
@@ -46,8 +47,10 @@ static class Program
 				HostLoop.Frames(SettleFrames);
 				return true;
 			case "type":
-				if (target == null || target.GetComponent<UIInput>() == null) break;
-				target.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : "";
+				string text = words.Length > 2 ? words[2] : "";
+				if (target != null && target.GetComponent<UIInput>() != null) target.GetComponent<UIInput>().value = text;
+				else if (target != null && target.GetComponent<UIProgressBar>() != null) target.GetComponent<UIProgressBar>().value = float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+				else break;
 				HostLoop.Frames(SettleFrames);
 				return true;
 			default:

@@ -55,6 +55,9 @@ public class LoginTests
     {
         StartAndReachTheLoadingPage();
         Assert.Equal("NewTeach", SceneInfo.LoadNextScene);
+        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "NewTeach", 300));
+        HostLoop.Frames(2);
+        Assert.NotNull(GameObject.Find("TreatyUI"));
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, PlayerPrefs.GetString("DeviceID"));
         Assert.Equal(new[] { "get_server_list", "request_tutorial_state", "request_login" }, Calls());
     }
