@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// 換圖後依圖片比例調整大小, 不超過原本的框
+/// </summary>
+[RequireComponent(typeof(UITexture))]
+public class AutoChangedScale : MonoBehaviour
+{
+	private UITexture icon;
+	private int defaultWidth;
+	private int defaultHeight;
+
+	void Awake()
+	{
+		icon = GetComponent<UITexture>();
+		defaultWidth = icon.width;
+		defaultHeight = icon.height;
+	}
+
+	public void Changed()
+	{
+		Texture texture = icon.mainTexture;
+		if (texture == null) return;
+
+		float scale = Mathf.Min((float)defaultWidth / texture.width, (float)defaultHeight / texture.height);
+		icon.width = Mathf.RoundToInt(texture.width * scale);
+		icon.height = Mathf.RoundToInt(texture.height * scale);
+	}
+}
