@@ -34,8 +34,6 @@ namespace GameServer
 		public int ServerStatus;
 		// Every API call received, in order: the API name and its data JSON.
 		public readonly List<KeyValuePair<string, string>> Calls = new List<KeyValuePair<string, string>>();
-		// The last fault of a handler (answered as ERROR_SYSTEM_901).
-		public Exception LastError;
 
 		readonly Api api;
 		readonly Dictionary<string, string> faults = new Dictionary<string, string>();
@@ -142,7 +140,7 @@ namespace GameServer
 				catch (JsonException) { send = new JObject(); }
 				try { return Envelope(true, api.Handle(method, send), null); }
 				catch (ApiError e) { return Envelope(false, null, e.Code); }
-				catch (Exception e) { LastError = e; return Envelope(false, null, "ERROR_SYSTEM_901"); }
+				catch (Exception) { return Envelope(false, null, "ERROR_SYSTEM_901"); }
 			}
 		}
 
