@@ -1,8 +1,10 @@
 // The start: a short console program that plays Unity's part. It sets the data folder, starts the game server's
 // stand-in unless a server URL is given, registers the scene builders, loads the first scene and runs frames;
 // typed commands on standard input stand for the player's touches and eyes: tap <path> [method],
-// type <path> <text> (or a slider's value), show, frames <n>, quit.
+// type <path> <text> (or a slider's value), show, frames <n>, quit. A part of a path may pick one of several
+// siblings of that name by its index among the active ones: Grid/Merchandise(Clone)#2 (0 first).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -21,8 +23,12 @@ static class Program
 			// The in-process server knows this device as a player past the tutorial, unless GAME_NEW_DEVICE is set.
 			if (Environment.GetEnvironmentVariable("GAME_NEW_DEVICE") == null)
 				own.World.CreatePlayer(PlayerPrefs.GetString("DeviceID", SystemInfo.deviceUniqueIdentifier), "玩家", 3);
+			// GAME_NOW=<yyyy-MM-dd HH:mm> fixes the server's clock.
+			string now = Environment.GetEnvironmentVariable("GAME_NOW");
+			if (!string.IsNullOrEmpty(now)) own.World.FixedNow = DateTime.ParseExact(now, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		PL.Network.APIConfig.ServerPath = server;
+		WWWModel.Dis_Url = new Uri(new Uri(server), GameServer.Server.TrackPath).ToString();
 		Scenes.Register();
 		Application.LoadLevel(args.Length > 0 ? args[0] : "Login");
 		HostLoop.Frames(SettleFrames);
@@ -34,7 +40,7 @@ static class Program
 	{
 		string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return true;
-		GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+		GameObject target = words.Length > 1 ? Find(words[1]) : null;
 		switch (words[0])
 		{
 			case "quit": return false;
@@ -61,6 +67,39 @@ static class Program
 		return true;
 	}
 
+	// An active object by its path; "name#i" picks the i-th active object of that name there (the first part: anywhere).
+	static GameObject Find(string path)
+	{
+		if (path.IndexOf('#') < 0) return GameObject.Find(path);
+		Transform current = null;
+		foreach (string part in path.TrimStart('/').Split('/'))
+		{
+			int mark = part.IndexOf('#');
+			string name = mark < 0 ? part : part.Substring(0, mark);
+			int index = mark < 0 ? 0 : int.Parse(part.Substring(mark + 1));
+			var found = new List<Transform>();
+			if (current == null)
+			{
+				foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+					if (go.name == name) found.Add(go.transform);
+			}
+			else
+				foreach (Transform child in ActiveChildren(current))
+					if (child.name == name) found.Add(child);
+			if (index >= found.Count) return null;
+			current = found[index];
+		}
+		return current.gameObject;
+	}
+
+	static List<Transform> ActiveChildren(Transform t)
+	{
+		var children = new List<Transform>();
+		for (int i = 0; i < t.childCount; i++)
+			if (t.GetChild(i).gameObject.activeSelf) children.Add(t.GetChild(i));
+		return children;
+	}
+
 	// Every active object, by path, with the text of its label.
 	static void Show()
 	{
@@ -71,11 +110,16 @@ static class Program
 		}
 	}
 
+	// Where names repeat among the active children, each path part carries its index (name#i).
 	static void Show(Transform t, string path)
 	{
 		UILabel label = t.GetComponent<UILabel>();
 		Console.WriteLine(label != null ? path + " \"" + label.text + "\"" : path);
-		for (int i = 0; i < t.childCount; i++)
-			if (t.GetChild(i).gameObject.activeSelf) Show(t.GetChild(i), path + "/" + t.GetChild(i).name);
+		List<Transform> children = ActiveChildren(t);
+		foreach (Transform child in children)
+		{
+			List<Transform> same = children.FindAll(c => c.name == child.name);
+			Show(child, path + "/" + child.name + (same.Count > 1 ? "#" + same.IndexOf(child) : ""));
+		}
 	}
 }

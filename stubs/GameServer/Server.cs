@@ -6,6 +6,9 @@
 //                                        table, Menu = Folder_txt = the table's key, Path = BASE/patch/<static version>
 //   GET  BASE/patch/<version>/<key>      the file src/StaticData/<key>.txt (also with ".txt" or without the version)
 //   GET  BASE/icon/<n>.png               a player's photo (a blank 1x1 PNG)
+//   POST BASE/pl_api/PlayerDailyStatistic/set_behavior
+//                                        the tracking log (WWWModel.Dis_Url): form fields game_id, event_id, data
+//                                        ([{"user_id": "<id>", ...}]); kept in World.TrackEvents, answered {"status":true}
 // serverHttp = BASE/api.php and serverPatch = BASE/patch, as get_server_list answers.
 using System;
 using System.Collections.Generic;
@@ -28,6 +31,7 @@ namespace GameServer
 		public string BaseUrl { get { return "http://127.0.0.1:" + Port; } }
 		public string Url { get { return BaseUrl + "/api.php"; } }
 		public string PatchUrl { get { return BaseUrl + "/patch"; } }
+		public const string TrackPath = "/pl_api/PlayerDailyStatistic/set_behavior";
 		// What get_server_list answers: the app version (null: the one the client sends), the static version, the status.
 		public int? AppVersion;
 		public int StaticVersion = 1;
@@ -116,6 +120,13 @@ namespace GameServer
 				Send(response, "application/json; charset=utf-8", Encoding.UTF8.GetBytes(BundleVersions()));
 			else if (file.Success && File.Exists(Path.Combine(World.StaticDataDir, file.Groups[1].Value + ".txt")))
 				Send(response, "text/plain; charset=utf-8", File.ReadAllBytes(Path.Combine(World.StaticDataDir, file.Groups[1].Value + ".txt")));
+			else if (path == TrackPath)
+			{
+				string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+				Dictionary<string, string> fields = Form(body).GroupBy(f => f.Key).ToDictionary(g => g.Key, g => g.First().Value);
+				lock (World) World.Track(fields.ContainsKey("event_id") ? fields["event_id"] : "", fields.ContainsKey("data") ? fields["data"] : "");
+				Send(response, "application/json; charset=utf-8", Encoding.UTF8.GetBytes("{\"status\":true}"));
+			}
 			else if (path.StartsWith("/icon/"))
 				Send(response, "image/png", Png);
 			else

@@ -56,9 +56,12 @@ namespace GameServer
 		public HashSet<int> LikedBy = new HashSet<int>();
 	}
 
+	public class TrackEvent { public int PlayerId; public string EventId; public DateTime Time; }
+
 	public class World
 	{
 		public readonly Dictionary<int, Player> Players = new Dictionary<int, Player>();
+		public readonly List<TrackEvent> TrackEvents = new List<TrackEvent>();
 		public readonly List<MissionRecord> MissionRecords = new List<MissionRecord>();
 		public readonly string StaticDataDir;
 		// The server's clock: DateTime.Now unless a test fixes it.
@@ -151,6 +154,15 @@ namespace GameServer
 			}
 			p.Mails.Add(new Mail { Id = NextId(), SenderId = 0, ItemId = 99, Number = 500, Title = "歡迎禮物", Time = Now });
 			return p;
+		}
+
+		// One event of the tracking log: its code and the player of its data ([{"user_id": "<id>"}]).
+		public void Track(string eventId, string data)
+		{
+			int player = 0;
+			try { player = (int?)JArray.Parse(data).First?["user_id"] ?? 0; }
+			catch (Newtonsoft.Json.JsonException) { }
+			TrackEvents.Add(new TrackEvent { PlayerId = player, EventId = eventId, Time = Now });
 		}
 
 		public void MakeFriends(Player a, Player b)

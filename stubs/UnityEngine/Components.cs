@@ -53,11 +53,28 @@ namespace UnityEngine
 		public void Stop() { }
 	}
 
+	// Plays no clip; the clips' events (editor data) come from the prefab description: when the code plays a state
+	// or sets the parameter that leads to it, each event of that state calls its method on the object's scripts
+	// after its time in game time.
 	public class Animator : Behaviour
 	{
+		[System.Serializable]
+		public class ClipEvent { public string state = ""; public string method = ""; public float time; }
+		public System.Collections.Generic.List<ClipEvent> events = new System.Collections.Generic.List<ClipEvent>();
+
 		public float speed { get; set; } = 1f;
-		public void Play(string stateName) { }
-		public void SetInteger(string name, int value) { }
+		public void Play(string stateName) { Enter(stateName); }
+		public void SetInteger(string name, int value) { Enter(name); }
+
+		void Enter(string state)
+		{
+			foreach (ClipEvent e in events)
+			{
+				if (e.state != state) continue;
+				string method = e.method;
+				Invocation.Add(() => { if (!destroyed) gameObject.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); }, e.time);
+			}
+		}
 	}
 
 	public class AudioSource : Behaviour

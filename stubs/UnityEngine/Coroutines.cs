@@ -129,6 +129,7 @@ namespace UnityEngine
 		static readonly List<Invocation> pending = new List<Invocation>();
 		MonoBehaviour target;
 		string method;
+		Action call;
 		double due;
 		float repeat;
 
@@ -136,6 +137,7 @@ namespace UnityEngine
 		{
 			pending.Add(new Invocation { target = target, method = method, due = Time.now + time, repeat = repeat });
 		}
+		internal static void Add(Action call, float time) { pending.Add(new Invocation { call = call, due = Time.now + time, repeat = -1f }); }
 		internal static void Cancel(MonoBehaviour target, string method)
 		{
 			pending.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
@@ -149,6 +151,7 @@ namespace UnityEngine
 			foreach (Invocation i in pending.ToArray())
 			{
 				if (!pending.Contains(i) || Time.now < i.due - 1e-6) continue;
+				if (i.call != null) { pending.Remove(i); i.call(); continue; }
 				if (i.target.destroyed) { pending.Remove(i); continue; }
 				if (i.repeat > 0f) i.due += i.repeat; else pending.Remove(i);
 				System.Reflection.MethodInfo m = Lifecycle.FindMethod(i.target.GetType(), i.method, 0);

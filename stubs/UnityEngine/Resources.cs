@@ -2,8 +2,9 @@
 // Assets/Resources). .txt/.json/.xml/.bytes files give a TextAsset; textures and audio (no art exists) give a blank
 // placeholder; any other path gives a prefab: a GameObject named after the path's last part carrying the script of
 // that name, described further by an optional <path>.prefab.json, its scripts' unset object fields filled with
-// blank children named after the fields.
+// blank children named after the fields. Paths ignore case, as in Unity.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -36,7 +37,7 @@ namespace UnityEngine
 		// The same path and type give the same asset each time, as in Unity.
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			string key = path + "|" + systemTypeInstance.FullName;
+			string key = path.ToLowerInvariant() + "|" + systemTypeInstance.FullName;
 			Object asset;
 			if (loaded.TryGetValue(key, out asset) && asset) return asset;
 			asset = LoadNew(path, systemTypeInstance);
@@ -47,9 +48,8 @@ namespace UnityEngine
 
 		static Object LoadNew(string path, Type type)
 		{
-			string file = Path.Combine(HostLoop.ResourcesPath, path);
 			string name = path.Substring(path.LastIndexOf('/') + 1);
-			string text = textExtensions.Select(e => file + e).FirstOrDefault(File.Exists);
+			string text = textExtensions.Select(e => FindFile(path + e)).FirstOrDefault(f => f != null);
 			if (type == typeof(TextAsset) || (text != null && type == typeof(Object)))
 				return text != null ? new TextAsset(File.ReadAllBytes(text)) { name = name } : null;
 			if (type == typeof(Object)) type = GuessType(path);
@@ -97,8 +97,8 @@ namespace UnityEngine
 				var root = new GameObject(name);
 				Type own = FindComponentType(name);
 				if (own != null) root.AddComponent(own);
-				string description = Path.Combine(HostLoop.ResourcesPath, path + ".prefab.json");
-				if (File.Exists(description))
+				string description = FindFile(path + ".prefab.json");
+				if (description != null)
 				{
 					var sets = new List<Action>();
 					using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(description)))
@@ -110,12 +110,34 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true)) FillBlanks(mb, 0);
 				return root;
 			}
-			finally { Cloner.buildingAssets--; }
+			finally
+			{
+				Cloner.buildingAssets--;
+				setToNull.Clear();
+			}
+		}
+
+		// The file at that path under the resources folder, each part matched without regard to case; null if none.
+		static string FindFile(string path)
+		{
+			string found = HostLoop.ResourcesPath;
+			foreach (string part in path.Split('/'))
+			{
+				string exact = Path.Combine(found, part);
+				if (File.Exists(exact) || Directory.Exists(exact)) { found = exact; continue; }
+				if (!Directory.Exists(found)) return null;
+				found = Directory.EnumerateFileSystemEntries(found).FirstOrDefault(e => string.Equals(Path.GetFileName(e), part, StringComparison.OrdinalIgnoreCase));
+				if (found == null) return null;
+			}
+			return File.Exists(found) ? found : null;
 		}
 
 		// {"active": bool, "components": [{"type": "Name", "enabled": bool, "fields": {"member": value}}],
 		//  "children": [{"name": "Child", ...}]}; an object reference is a path from the prefab's root ("" for the
-		//  root itself) or "res:<path>" for a loaded asset. Values are set once the whole hierarchy exists.
+		//  root itself), with ":Type" after it for one of several scripts there, or "res:<path>" for a loaded asset;
+		//  a list or array of references is an array of those; an object of another class is {"field": value} by
+		//  its fields' names (as an NGUI button's onClick: [{"mTarget": "path:Type", "mMethodName": "Name"}]); null
+		//  leaves a member unset, and no blank fills it. Values are set once the whole hierarchy exists.
 		static void Describe(GameObject go, JsonElement e, GameObject root, List<Action> sets)
 		{
 			JsonElement v;
@@ -148,30 +170,65 @@ namespace UnityEngine
 
 		static readonly JsonSerializerOptions json = new JsonSerializerOptions { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
 
-		static void SetMember(Component c, string member, JsonElement value, GameObject root)
+		static readonly HashSet<KeyValuePair<Component, string>> setToNull = new HashSet<KeyValuePair<Component, string>>();
+
+		static void SetMember(object target, string member, JsonElement value, GameObject root)
 		{
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 			FieldInfo f = null;
 			PropertyInfo p = null;
-			for (Type t = c.GetType(); t != null && f == null && p == null; t = t.BaseType)
+			for (Type t = target.GetType(); t != null && f == null && p == null; t = t.BaseType)
 			{
 				f = t.GetField(member, flags | BindingFlags.DeclaredOnly);
 				p = f == null ? t.GetProperty(member, flags | BindingFlags.DeclaredOnly) : null;
 			}
 			Type type = f != null ? f.FieldType : p != null && p.CanWrite ? p.PropertyType : null;
-			if (type == null) { Debug.LogError("Prefab description: " + c.GetType().Name + " has no member " + member); return; }
-			object v = typeof(Object).IsAssignableFrom(type) ? Reference(value.GetString(), type, root)
-				: JsonSerializer.Deserialize(value.GetRawText(), type, json);
-			if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
+			if (type == null) { Debug.LogError("Prefab description: " + target.GetType().Name + " has no member " + member); return; }
+			object v = Value(type, value, root);
+			if (v == null && target is Component c) setToNull.Add(new KeyValuePair<Component, string>(c, member));
+			if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
+		}
+
+		static object Value(Type type, JsonElement value, GameObject root)
+		{
+			if (value.ValueKind == JsonValueKind.Null) return null;
+			if (typeof(Object).IsAssignableFrom(type)) return Reference(value.GetString(), type, root);
+			Type item = type.IsArray ? type.GetElementType()
+				: type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+			if (item != null && value.ValueKind == JsonValueKind.Array)
+			{
+				List<object> items = value.EnumerateArray().Select(e => Value(item, e, root)).ToList();
+				IList list = type.IsArray ? (IList)Array.CreateInstance(item, items.Count) : (IList)Activator.CreateInstance(type);
+				for (int i = 0; i < items.Count; i++)
+					if (type.IsArray) list[i] = items[i]; else list.Add(items[i]);
+				return list;
+			}
+			if (type == typeof(object))
+				return value.ValueKind == JsonValueKind.String ? value.GetString()
+					: value.ValueKind == JsonValueKind.Number ? (value.TryGetInt32(out int n) ? n : (object)value.GetSingle())
+					: (object)(value.ValueKind == JsonValueKind.True);
+			if (value.ValueKind == JsonValueKind.Object && type.IsClass && type != typeof(string) && !typeof(IDictionary).IsAssignableFrom(type))
+			{
+				object o = Activator.CreateInstance(type, true);
+				foreach (JsonProperty p in value.EnumerateObject()) SetMember(o, p.Name, p.Value, root);
+				return o;
+			}
+			return JsonSerializer.Deserialize(value.GetRawText(), type, json);
 		}
 
 		static Object Reference(string path, Type type, GameObject root)
 		{
 			if (path == null) return null;
 			if (path.StartsWith("res:")) return Load(path.Substring(4), type);
+			int colon = path.LastIndexOf(':');
+			if (colon >= 0)
+			{
+				type = FindComponentType(path.Substring(colon + 1));
+				path = path.Substring(0, colon);
+			}
 			Transform t = root.transform.Find(path);
-			if (t == null) return null;
-			return type == typeof(GameObject) ? (Object)t.gameObject : t.GetComponent(type);
+			if (t == null || type == null) return null;
+			return type == typeof(GameObject) || type == typeof(Object) ? (Object)t.gameObject : t.GetComponent(type);
 		}
 
 		// The prefab rule: a script's serialized object fields that nothing set get a blank child named after the
@@ -182,7 +239,8 @@ namespace UnityEngine
 			foreach (FieldInfo f in Serialization.Fields(mb.GetType()))
 			{
 				Type type = f.FieldType;
-				if (f.Name[0] == '<' || !typeof(Object).IsAssignableFrom(type) || (Object)f.GetValue(mb) != null) continue;
+				if (f.Name[0] == '<' || !typeof(Object).IsAssignableFrom(type) || (Object)f.GetValue(mb) != null
+					|| setToNull.Contains(new KeyValuePair<Component, string>(mb, f.Name))) continue;
 				Object v = null;
 				if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 				{

@@ -37,6 +37,7 @@ static class GameWorld
                 server.Start();
             }
             PL.Network.APIConfig.ServerPath = server.Url;
+            WWWModel.Dis_Url = server.BaseUrl + GameServer.Server.TrackPath;
             return server;
         }
     }

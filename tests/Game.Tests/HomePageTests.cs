@@ -70,4 +70,20 @@ public class HomePageTests
         Assert.Null(GameObject.Find("ToDoListPanel(Clone)"));
         Assert.NotEqual("", GameObject.Find("UIRoot/PhoneRoot(Clone)/CharacterLabel").GetComponent<UILabel>().text);
     }
+
+    [Fact]
+    public void TheDiaryTabLogsItsEventToTheTrackingServerOnceADay()
+    {
+        var events = GameWorld.Server.World.TrackEvents;
+        int before = events.Count;
+        Enter();
+        UICamera.Notify(GameObject.Find("UIRoot/HomePage/MainMenu/DiaryPageSprite"), "OnClick", null);
+        Assert.True(HostLoop.RunUntil(() => events.Count > before, 30));
+        Assert.Equal(new[] { (player.Id, "PL_GS102000T1") }, events.Skip(before).Select(e => (e.PlayerId, e.EventId)));
+
+        Enter();
+        UICamera.Notify(GameObject.Find("UIRoot/HomePage/MainMenu/DiaryPageSprite"), "OnClick", null);
+        HostLoop.Frames(30);
+        Assert.Equal(before + 1, events.Count);
+    }
 }

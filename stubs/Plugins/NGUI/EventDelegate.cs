@@ -9,14 +9,40 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
-	// A value passed to the target method's parameter of the same position.
+	// A value passed to the target method's parameter of the same position: a fixed value, or the member of that
+	// name of an object (of its scripts, for a GameObject), read when the delegate runs.
 	[Serializable]
 	public class Parameter
 	{
-		public object value;
+		public UnityEngine.Object obj;
+		public string field;
+		object mValue;
 
 		public Parameter() { }
-		public Parameter(object val) { value = val; }
+		public Parameter(object val) { mValue = val; }
+		public Parameter(UnityEngine.Object obj, string field) { this.obj = obj; this.field = field; }
+
+		public object value
+		{
+			get
+			{
+				if (obj == null || string.IsNullOrEmpty(this.field)) return mValue;
+				IEnumerable<object> owners = obj is GameObject go ? go.GetComponents<Component>() : new object[] { obj };
+				const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+				foreach (object owner in owners)
+				{
+					for (Type t = owner.GetType(); t != null; t = t.BaseType)
+					{
+						FieldInfo f = t.GetField(this.field, flags | BindingFlags.DeclaredOnly);
+						if (f != null) return f.GetValue(owner);
+						PropertyInfo p = t.GetProperty(this.field, flags | BindingFlags.DeclaredOnly);
+						if (p != null && p.CanRead) return p.GetValue(owner);
+					}
+				}
+				return mValue;
+			}
+			set { mValue = value; }
+		}
 	}
 
 	MonoBehaviour mTarget;
