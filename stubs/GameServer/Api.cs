@@ -380,7 +380,14 @@ namespace GameServer
 				{ "reward_for_FB_invite", r => { world.Give(r.Me, 97, 5); return new { rewardData = Reward(97, 5) }; } },
 				{ "ad_hyperlink", r => new { success = 1 } },
 				{ "loading_click_log", r => new { success = 1 } },
-				{ "merchandise_hyperlink", r => Success(true) },
+				// A physical shop's link: counts the click of a merchandise the store sells.
+				{ "merchandise_hyperlink", r =>
+					{
+						int id = r.Int("merchandise_id"), clicks;
+						if (world.Row("merchandise", "merchandiseID", id) == null) return Success(false);
+						world.HyperlinkClicks[id] = (world.HyperlinkClicks.TryGetValue(id, out clicks) ? clicks : 0) + 1;
+						return Success(true);
+					} },
 
 				// Mails and friends
 				{ "mail_list", r => new

@@ -6,5 +6,6 @@ public enum ItemType
 	system,
 	bg,
 	cg_dating,
-	cg_story
+	cg_story,
+	frame
 }

@@ -124,7 +124,7 @@ public class ShoppingCartUIController
             List<ShoppingcartItem> sclist = shoppinngCartDAO.StoreShoppingList(0);
             if (sclist != null)
             {
-                foreach (ShoppingcartItem temp in sclist)
+                foreach (ShoppingcartItem temp in sclist.ToArray())
                 {
                     Merchandise m2 = merchandiseDAO.FindMerchandise(temp.Merchandiseid);
 
