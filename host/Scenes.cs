@@ -10,6 +10,7 @@ public static partial class Scenes
 		HostLoop.RegisterScene("LoadingPage", LoadingPage);
 		HostLoop.RegisterScene("HomePage", HomePage);
 		HostLoop.RegisterScene("NewTeach", NewTeach);
+		HostLoop.RegisterScene("Testroom", Testroom);
 	}
 
 	// An object made from the prefab at that resources path, named as in a scene file (no "(Clone)").

@@ -60,6 +60,11 @@ public class CheckedDAO : DataProvideBaseByIDAO, IDAO
         Check(record.ClothID, clothID);
     }
 
+    public bool IsCheckedCloth(int clothID)
+    {
+        return record.ClothID.Contains(clothID);
+    }
+
     public void CheckCG(int chapterID)
     {
         Check(record.CGChapterID, chapterID);

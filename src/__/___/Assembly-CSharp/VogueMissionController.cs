@@ -3,6 +3,7 @@ using Assets.Script.DataAccess.DataStruct;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using PL.Scene.VogueUI;
 
 public class VogueMissionController : MissionController
 {

@@ -37,7 +37,7 @@ public class SlideMaskController : MonoBehaviour
 
             tweenPosition.from = pos;
 
-            if (type == SlideMaskType.X_Axis)
+            if (type == SlideMaskType.Horizontal)
             {
                 MinWidth1 = tweenPosition.gameObject.transform.localPosition.x;
 
@@ -56,7 +56,7 @@ public class SlideMaskController : MonoBehaviour
 
             tweenPosition2.from = pos2;
 
-            if (type == SlideMaskType.X_Axis)
+            if (type == SlideMaskType.Horizontal)
             {
                 MinWidth2 = tweenPosition2.gameObject.transform.localPosition.x;
 
@@ -73,7 +73,7 @@ public class SlideMaskController : MonoBehaviour
     /// </summary>
     public void SlideUp()
     {
-        if (type != SlideMaskType.X_Axis)
+        if (type != SlideMaskType.Horizontal)
         {
             if (CurrentPage > 0)
             {
@@ -94,7 +94,7 @@ public class SlideMaskController : MonoBehaviour
     /// </summary>
     public void SlideFormer()
     {
-        if (type == SlideMaskType.X_Axis)
+        if (type == SlideMaskType.Horizontal)
         {
             if (CurrentPage > 0)
             {
@@ -114,7 +114,7 @@ public class SlideMaskController : MonoBehaviour
     /// </summary>
     public void SlideDown()
     {
-        if (type != SlideMaskType.X_Axis)
+        if (type != SlideMaskType.Horizontal)
         {
             if (CurrentPage < PagesMax - 1)
             {
@@ -135,7 +135,7 @@ public class SlideMaskController : MonoBehaviour
     /// </summary>
     public void SlideNext()
     {
-        if (type == SlideMaskType.X_Axis)
+        if (type == SlideMaskType.Horizontal)
         {
             if (CurrentPage < PagesMax - 1)
             {
@@ -154,7 +154,7 @@ public class SlideMaskController : MonoBehaviour
     void SetPos()
     {
         //前後
-        if (type == SlideMaskType.X_Axis)
+        if (type == SlideMaskType.Horizontal)
         {
             if (tweenPosition != null)
             {

@@ -50,7 +50,7 @@ public class ClothUIController : IObservVisual
     {
         float startTime = Time.Second + Time.Millisecond / 1000f;
         float endTime = DateTime.Now.Second + DateTime.Now.Millisecond / 1000f;
-        float time = endTime - startTime;
+        float time = (endTime - startTime + 60f) % 60f;
 
         if (time > interval && this.ShowMessage != null)
         {
