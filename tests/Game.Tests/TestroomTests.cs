@@ -257,7 +257,7 @@ public class TestroomTests
         StartMission(1);
         MissionDialogDisplayer board = Object.FindObjectOfType<MissionDialogDisplayer>();
         Assert.Equal(("第一次拍攝", "換上清新的服裝參加雜誌拍攝"), (board.Title.text, board.Content.text));
-        Assert.False(GameObject.Find("TestroomRoot(Clone)/TestroomLoader/TestroomView(Clone)/TestroomUI/Back") != null);
+        Assert.Null(GameObject.Find("TestroomRoot(Clone)/TestroomLoader/TestroomView(Clone)/TestroomUI/Back"));
         Assert.NotNull(GameObject.Find("TestroomRoot(Clone)/TestroomLoader/TestroomView(Clone)/TestroomUI/GotoApparel"));
 
         Wear(62);
