@@ -11,6 +11,7 @@ public static partial class Scenes
 		HostLoop.RegisterScene("HomePage", HomePage);
 		HostLoop.RegisterScene("NewTeach", NewTeach);
 		HostLoop.RegisterScene("ShopPage", ShopPage);
+		HostLoop.RegisterScene("Testroom", Testroom);
 	}
 
 	// An object made from the prefab at that resources path, named as in a scene file (no "(Clone)").
