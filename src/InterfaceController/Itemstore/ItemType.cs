@@ -6,5 +6,9 @@ public enum ItemType
 	system,
 	bg,
 	cg_dating,
-	cg_story
+	cg_story,
+	COIN = 99,
+	EMONEY = 97,
+	SUPERLIKE = 100,
+	VOLTAGE = 101
 }

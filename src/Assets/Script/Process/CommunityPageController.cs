@@ -31,7 +31,7 @@ public class CommunityPageController {
         communityPageUI.StopAllCoroutines();
 
 
-        if (communityPageUI.communityPageType == CommunityPageType.FriendsList) {
+        if (communityPageUI.communityPageType == CommunityPageType.MyFriends) {
             FriendListDisplay();
         } else {
             randomLoadService.onFinished = RandomListDisplay;
