@@ -21,8 +21,12 @@ static class Program
 			var own = new GameServer.Server();
 			server = own.Start();
 			// The in-process server knows this device as a player past the tutorial, unless GAME_NEW_DEVICE is set.
+			// She has one outfit box of her own (what she wears).
 			if (Environment.GetEnvironmentVariable("GAME_NEW_DEVICE") == null)
-				own.World.CreatePlayer(PlayerPrefs.GetString("DeviceID", SystemInfo.deviceUniqueIdentifier), "玩家", 3);
+			{
+				GameServer.Player me = own.World.CreatePlayer(PlayerPrefs.GetString("DeviceID", SystemInfo.deviceUniqueIdentifier), "玩家", 3);
+				me.OutfitBoxes.Add(new GameServer.OutfitBox { Id = own.World.NextId(), TargetId = me.Id, ThemeId = me.ThemeNow, Clothes = new List<int>(me.Dressing), Time = own.World.Now });
+			}
 			// GAME_NOW=<yyyy-MM-dd HH:mm> fixes the server's clock.
 			string now = Environment.GetEnvironmentVariable("GAME_NOW");
 			if (!string.IsNullOrEmpty(now)) own.World.FixedNow = DateTime.ParseExact(now, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);

@@ -391,12 +391,17 @@ namespace GameServer
 					} },
 				{ "receive_mail_item", r => Success(ReceiveMail(r.Me, r.Int("mail_id"))) },
 				{ "receive_all_mail_item", r => new { count = r.Ints("mailid_list").Count(id => ReceiveMail(r.Me, id)) } },
+				// Accepting an invitation: 1 friends, 2 already friends, 3 the sender has 30 friends, 4 no such invitation.
 				{ "agree_friend_invite", r =>
 					{
 						Mail m = r.Me.Mails.FirstOrDefault(x => x.Id == r.Int("mail_id") && x.FriendInvite);
 						if (m == null) return new { status = 4 };
 						r.Me.Mails.Remove(m);
-						if (world.Find(m.SenderId) != null) world.MakeFriends(r.Me, world.Find(m.SenderId));
+						Player sender = world.Find(m.SenderId);
+						if (sender == null) return new { status = 4 };
+						if (sender.Friends.ContainsKey(r.Me.Id)) return new { status = 2 };
+						if (sender.Friends.Count >= 30) return new { status = 3 };
+						world.MakeFriends(r.Me, sender);
 						return new { status = 1 };
 					} },
 				{ "delete_friend_invite", r => Success(r.Me.Mails.RemoveAll(x => x.Id == r.Int("mail_id") && x.FriendInvite) > 0) },
