@@ -101,11 +101,15 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
-    public void ReceivingAllMailsCountsThemInOneDialog()
+    public void AFriendsMailShowsItsSenderAndAllMailsAreReceivedInOneDialog()
     {
-        lock (world) player.Mails.Add(new GameServer.Mail { Id = world.NextId(), ItemId = 97, Number = 3, Title = "鑽石", Time = world.Now });
+        lock (world) player.Mails.Add(new GameServer.Mail { Id = world.NextId(), SenderId = Seed(1).Id, ItemId = 97, Number = 3, TemplateType = 7, Title = "小禮物", Time = world.Now.AddHours(1) });
         Enter();
         Tap("UIRoot/HomePage/CharacterPanel/Mail");
+        Transform mail = Item(Mails, 0);
+        Assert.Equal(("小禮物", "鑽石 x 3", "來源：小美"), (mail.Find("Name").GetComponent<UILabel>().text,
+            mail.Find("Detail").GetComponent<UILabel>().text, mail.Find("SenderName").GetComponent<UILabel>().text));
+        Assert.Equal("mail_002", mail.Find("textureIcon").GetComponent<UISprite>().spriteName);
         Tap("Mail(Clone)/AllReceive");
         Assert.Equal("已領取 2 封郵件的禮物/", Dialog());
         Assert.Equal((1500, 13), (player.GameCoins, player.eCurrency));
