@@ -7,5 +7,9 @@ public enum ItemType
 	bg,
 	cg_dating,
 	cg_story,
-	frame
+	frame,
+	COIN = 99,
+	EMONEY = 97,
+	SUPERLIKE = 100,
+	VOLTAGE = 101
 }
