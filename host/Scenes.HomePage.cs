@@ -1,6 +1,7 @@
 // The HomePage scene's builder: under the UI root, the home page (HomePageUIController: coins, e-currency,
-// background, the phone's calls), its top panel (CharacterPanelUI), the mascot's notice (NoticeUI) and the bottom
-// bar (MainMenuUI with MenuNotifier). Buttons call what their inspector wiring would.
+// background, the phone's calls), its top panel (CharacterPanelUI), the mascot's notice (NoticeUI), the bottom
+// bar (MainMenuUI with MenuNotifier), the TopPanel (DailyUI, ADButtonController), the girl's model and the love
+// bottle. Buttons call what their inspector wiring would.
 using UnityEngine;
 
 public static partial class Scenes
@@ -24,6 +25,20 @@ public static partial class Scenes
 		Button(notice.mascotUI, notice, "ClickMascotUIEvent");
 
 		Child(page, MainMenu(), "MainMenu");
+
+		// The top panel (the daily list's button with its prompt, the AD button), the girl's model and the love
+		// bottle, which the player's info page moves and hides.
+		GameObject top = Child(page, new GameObject(), "TopPanel");
+		DailyUI daily = Child(top, new GameObject(), "DailyUI").AddComponent<DailyUI>();
+		daily.gameObject.AddComponent<BoxCollider>();
+		ToDoListUnchecker prompt = Child(daily.gameObject, new GameObject(), "prompt").AddComponent<ToDoListUnchecker>();
+		prompt.type = ToDoListType.Daily;
+		prompt.Notifier = Child(prompt.gameObject, new GameObject(), "Notifier");
+		daily.prompt = prompt;
+		ADButtonController ad = Child(top, new GameObject(), "ADButton").AddComponent<ADButtonController>();
+		Button(ad, ad, "OnClickAD");
+		Child(Child(page, new GameObject(), "Model"), new GameObject(), "Model_Snow");
+		Child(page, new GameObject(), "LoveBottle");
 	}
 
 	// The bottom bar of the scenes: home (top-up on the home page, back elsewhere), diary, story, city and dating

@@ -118,14 +118,15 @@ namespace GameServer
 
 		object Ranked(int rank, Player p, string clothID) { return new { Rank = rank, PlayerID = p.Id, PlayerName = p.Name, Icon = Icon(p), ClothID = clothID }; }
 
-		// A new day clears the daily counters: stories sent and the daily achievements.
+		// A new day clears the daily counters: stories sent, the daily achievements, the activity points and their rewards.
 		void NewDay(Player p)
 		{
 			if (p.Day == world.Now.Date) return;
 			p.Day = world.Now.Date;
 			p.SendFriendStory = 0;
 			p.StorySentTo.Clear();
-			foreach (JObject a in world.Rows("achievement").Where(a => (string)a["type"] == "Daily"))
+			p.ActivePoints = 0;
+			foreach (JObject a in world.Rows("achievement").Where(a => (string)a["type"] == "Daily" || (string)a["type"] == "Active"))
 			{
 				p.Done.Remove((string)a["action"]);
 				p.AchievementsReceived.Remove((int)a["achievement_id"]);
@@ -347,13 +348,15 @@ namespace GameServer
 				{ "get_player_building_data", r => new { allData = world.Rows("townbuilding").Select((b, i) => new { PlayerTownID = i + 1, BuildingID = (int)b["TownBuildingID"], Level = 1, Slot = i + 1 }) } },
 				{ "player_notification_switch", r => { r.Me.AgreeNotification = r.Int("agreeNotification") != 0; return Success(true); } },
 				{ "player_get_dictionary_code", r => new { dictionaryCode = r.Me.DictionaryCode } },
-				// A friend's catalogue code gives the clothes of that friend's catalogue, once per code.
+				// A transfer code binds its owner to the submitting device (the client then logs in again as the owner; the
+				// owner's old device gets ERROR_SYSTEM_902); the player of that device leaves it.
 				{ "player_submit_dictionary_code", r =>
 					{
 						string code = r.Str("dictionary_code");
 						Player owner = world.Players.Values.FirstOrDefault(p => p.DictionaryCode == code);
-						if (owner == null || owner == r.Me || !r.Me.UsedCodes.Add(code)) return Success(false);
-						foreach (int cloth in world.Clothes(owner)) world.Give(r.Me, world.ClothItem(cloth), 1);
+						if (owner == null || owner == r.Me) return Success(false);
+						owner.DeviceUID = r.Me.DeviceUID;
+						r.Me.DeviceUID = null;
 						return Success(true);
 					} },
 

@@ -34,7 +34,6 @@ namespace GameServer
 		public Dictionary<int, DatingRecord> Dating = new Dictionary<int, DatingRecord>();   // by character id
 		public Dictionary<int, VogueEntry> Vogue = new Dictionary<int, VogueEntry>();        // by vogue id
 		public DateTime AppraiseTime = new DateTime(2000, 1, 1);
-		public HashSet<string> UsedCodes = new HashSet<string>();
 
 		public int InviteId { get { return 100000 + Id; } }
 		public string DictionaryCode { get { return "DC" + (Id * 7919 + 10007); } }

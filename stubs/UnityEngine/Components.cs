@@ -82,7 +82,8 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
 		public bool loop { get; set; }
-		public void Play() { }
-		public void Stop() { }
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
 	}
 }

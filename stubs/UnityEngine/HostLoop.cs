@@ -35,6 +35,7 @@ namespace UnityEngine
 			Coroutine.RunAll(true);
 			RunDestroys();
 			RunSceneLoads();
+			RunDestroys();   // what the new scene's Awakes destroyed goes with the load, before any Start
 			Time.Advance();
 		}
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }

@@ -23,9 +23,10 @@ public class HomePageTests
 
     void Enter()
     {
-        bool loaded = false;
-        DAOFactory.GetProxyDAO(ProxyDAOType.PlayerData).RequestMainData(d => loaded = true);
-        Assert.True(HostLoop.RunUntil(() => loaded, 100));
+        int loaded = 0;
+        foreach (var type in new[] { ProxyDAOType.PlayerData, ProxyDAOType.AchievementRecord })
+            DAOFactory.GetProxyDAO(type).RequestMainData(d => loaded++);
+        Assert.True(HostLoop.RunUntil(() => loaded == 2, 100));
         Application.LoadLevel("HomePage");
         HostLoop.Frames(5);
     }

@@ -42,6 +42,14 @@ public class ADDAO : IDAO
     }
 
     /// <summary>
+    /// 開啟中的廣告
+    /// </summary>
+    public ADData FindEnableAD()
+    {
+        return adList.allData.Find(e => e.enable == 1);
+    }
+
+    /// <summary>
     /// 看過廣告, 隔天才再開啟
     /// </summary>
     public void SaveEnableDateTime()

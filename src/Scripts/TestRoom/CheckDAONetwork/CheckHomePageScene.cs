@@ -10,5 +10,6 @@ public class CheckHomePageScene : AbstractCheckScene
         base.CreateCheckList();
         AddCheckStrategy(new CheckNoticeStrategy());
         AddCheckStrategy(new CheckAudioStrategy());
+        AddCheckStrategy(new CheckADStrategy());
     }
 }
