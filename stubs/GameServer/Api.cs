@@ -10,6 +10,7 @@
 // missions) or the score added to the character's intimacy (dating; each intimacy_level reached adds a gift box).
 // A story selection scores 10 per heart of its selection row and gives that row's coins. Rankings order the players'
 // best scores, highest first; rank_rise when the score beats the player's earlier best on that mission.
+// Appraising a vogue (send_contestants_result) gives its champion 3 points, the second 2, the two others 1 each.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -657,7 +658,8 @@ namespace GameServer
 				{ "request_vogue_ranklist", r => new { allData = Entries(CurrentVogue()).Select(e => new { PlayerName = e.Key.Name, e.Value.Integration }) } },
 				{ "get_vogue_ranklist", r => new { allData = Entries(r.Int("vogue_id")).Take(10).Select((e, i) => Ranked(i + 1, e.Key, e.Value.ClothID)) } },
 				{ "get_vogue_winners", r => new { allData = Winners() } },
-				{ "get_museum_winner", r => new { allData = Winners() } },
+				// The museum shows the winner of the last vogue that has ended.
+				{ "get_museum_winner", r => new { allData = Winners().TakeLast(1) } },
 
 				// The client's own wire test
 				{ "typeTest", r => new { boolType = true, floatType = 1.5, intType = 1, stringType = "test", objType = new { Test = "test" },

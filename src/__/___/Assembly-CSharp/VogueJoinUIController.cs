@@ -1,6 +1,7 @@
 using Assets.Script.DataAccess;
 using Assets.Script.DataAccess.DataStruct;
 using UnityEngine;
+using PL.Scene.VogueUI;
 
 public class VogueJoinUIController {
     private VogueJoinUI VogueJoinUI;

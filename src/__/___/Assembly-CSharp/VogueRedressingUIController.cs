@@ -3,6 +3,7 @@ using Assets.Script.DataAccess.DataStruct;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using PL.Scene.VogueUI;
 
 public class VogueRedressingUIController {
     private VogueRedressingUI VogueRedressingUI;
@@ -98,7 +99,7 @@ public class VogueRedressingUIController {
                 List<ProxyDAOType> reLoadDAOList = new List<ProxyDAOType>();
                 reLoadDAOList.Add(ProxyDAOType.PlayerData);
                 reLoadDAOList.Add(ProxyDAOType.VogueRequest);
-                ReLoadDAOService.ReLoadDAOList(reLoadDAOList);
+                ReLoadDAOService.ReLoadDAOList(reLoadDAOList, null);
             }
             else
             {

@@ -2,6 +2,7 @@ using Assets.Script.DataAccess;
 using Assets.Script.DataAccess.DataStruct;
 using System;
 using UnityEngine;
+using PL.Scene.VogueUI;
 
 public class VogueUIController {
     private VogueUI VogueUI;

@@ -77,7 +77,7 @@ namespace PL.Scene.Town
 				{
 					GameObject Prefab = (GameObject)Resources.Load (GlobalResourcesPath.TownPrefab + "VogueUIRoot");
 					GameObject Instantiate = (GameObject)GameObject.Instantiate (Prefab);
-					VogueUI.VogueUI VogueUI = Instantiate.GetComponent<VogueUI.VogueUI> ();
+					global::VogueUI VogueUI = Instantiate.GetComponent<global::VogueUI> ();
 					if (VogueUI != null) {
 						VogueUI.SetMainMenu (TownManager.MainMenu);
 						VogueUI.VogueUIController.DestroyEvent = OpenTownView;

@@ -10,9 +10,9 @@ namespace PL.Scene.VogueUI
 	{
 		Transform UIRoot;
 		Action onBack;
-		VogueUI vogueUI;
+		global::VogueUI vogueUI;
 
-		public LoadVogueAppraiseService (Transform root, Action callback, VogueUI v_ui)
+		public LoadVogueAppraiseService (Transform root, Action callback, global::VogueUI v_ui)
 		{
 			this.UIRoot = root;
 			onBack = callback;

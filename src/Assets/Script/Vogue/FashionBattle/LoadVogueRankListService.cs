@@ -7,9 +7,9 @@ namespace PL.Scene.VogueUI
 	{
 		Transform Root;
 		Action onBack;
-		VogueUI vogueUI;
+		global::VogueUI vogueUI;
 
-		public LoadVogueRankListService (Transform root, Action callback, VogueUI v_ui)
+		public LoadVogueRankListService (Transform root, Action callback, global::VogueUI v_ui)
 		{
 			Root = root;
 			onBack = callback;

@@ -18,7 +18,7 @@ namespace PL.Scene.VogueUI
 						List<OutfitPlaceDisplayer> result = new List<OutfitPlaceDisplayer> ();
 						GameObject prefab = Resources.Load (GlobalResourcesPath.TownPrefab + PrefabName) as GameObject;
 						float item_height = prefab.GetComponent<UISprite> ().localSize.y;
-						SetScrollView (item_height, number);
+						SetScrollView (item_height, number, false);
 
 						for (int i=0; i<number; i++) {
 								GameObject InstantiateObject = GameObject.Instantiate (prefab) as GameObject;

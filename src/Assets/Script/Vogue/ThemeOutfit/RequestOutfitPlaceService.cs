@@ -17,6 +17,7 @@ namespace PL.Scene.VogueUI
 
 				public void RankRequestServer (List<int> missionlist, Action<ThemeOutfitPlaceRankList> Onfinish)
 				{
+						Onfinish (RankList);
 				}
 
 				public void ChangeBackgroundRequestServer (int recordID, int backgroundID, Action<bool> onfinish)

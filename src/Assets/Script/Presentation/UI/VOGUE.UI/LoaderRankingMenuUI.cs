@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-public enum RankingMenuType { MissionRank, Theme, Activity };
 public class LoaderRankingMenuUI : MonoBehaviour
 {
     public RankingMenuType menuType;

@@ -1,7 +1,7 @@
 namespace IntegrationTest
 {
 	using UnityEngine;
-	using Debug = FixDebug;
+	using Debug = mDebug;
 
 	public class ThemOutfitBuildingTestController : MonoBehaviour
 	{	

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using Assets.Script.DataAccess;
+using PL.Scene.VogueUI;
 
 public class ChangerBackPanelController : MonoBehaviour {
 	

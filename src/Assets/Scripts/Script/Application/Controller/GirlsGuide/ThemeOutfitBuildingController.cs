@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Script.DataAccess;
+using PL.Scene.VogueUI;
 
 
 public class ThemeOutfitBuildingController{

@@ -15,7 +15,7 @@ public class ThemeOutfitBuildingManager : MonoBehaviour, IObservVisual {
 	public UIScrollView ScrollView;
 	public UIGrid Grid;
 
-	void Start () {
+	void Awake () {
 		Town = UnityEngine.Object.FindObjectOfType<TownManager>().gameObject;
 		ScrollView.onDragStarted = OnDragStart;
 		PlayerTownDAO = DAOFactory.GetProxyDAO(ProxyDAOType.PlayerTown) as PlayerTownDAO;
@@ -39,6 +39,7 @@ public class ThemeOutfitBuildingManager : MonoBehaviour, IObservVisual {
 	}
 
 	public void ClickBackEvent(){
+		Town.SetActive(true);
 		Destroy(this.gameObject);
 	}
 	

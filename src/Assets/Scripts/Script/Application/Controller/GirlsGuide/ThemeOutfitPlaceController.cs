@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Assets.Script.DataAccess;
+using PL.Scene.VogueUI;
 
 
 public class ThemeOutfitPlaceController {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using Assets.Script.DataAccess;
+using PL.Scene.Town;
 
 
 namespace Assets.Script.Application.Controller.Town{

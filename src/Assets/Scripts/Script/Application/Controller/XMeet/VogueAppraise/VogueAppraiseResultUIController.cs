@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Assets.Script.DataAccess.DataStruct;
 
 using Assets.Script.DataAccess;
+using PL.Scene.VogueUI;
 
 public class VogueAppraiseResultUIController {
     private VogueAppraiseResultUI VogueAppraiseResultUI;

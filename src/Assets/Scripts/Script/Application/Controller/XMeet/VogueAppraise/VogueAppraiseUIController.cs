@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 using Assets.Script.DataAccess.DataStruct;
 using Assets.Script.DataAccess;
+using PL.Scene.VogueUI;
 
 public class VogueAppraiseUIController {
 
