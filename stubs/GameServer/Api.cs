@@ -641,7 +641,8 @@ namespace GameServer
 						e.Count += 5;
 						return Success(true);
 					} },
-				{ "request_contestants", r => new { allData = Entries(CurrentVogue()).Where(e => e.Key != r.Me).Take(4)
+				// The contestants: the four seeded entrants of the vogue running now (an appraisal takes exactly four).
+				{ "request_contestants", r => new { allData = Entries(CurrentVogue()).Where(e => e.Key != r.Me && e.Key.DeviceUID.StartsWith("seed-")).Take(4)
 					.Select(e => new { PlayerID = e.Key.Id, PlayerName = e.Key.Name, Icon = Icon(e.Key), e.Value.ClothID }) } },
 				// Appraising: the champion gets 3 points, the second 2, the two others 1 each.
 				{ "send_contestants_result", r =>

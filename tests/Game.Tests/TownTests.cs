@@ -255,20 +255,20 @@ public class TownTests : IDisposable
     {
         Enter();
         Building(4);
-        Dictionary<string, int> before;
-        lock (World) before = World.Players.Values.Where(p => p.Vogue.ContainsKey(2)).ToDictionary(p => p.Name, p => p.Vogue[2].Integration);
+        Dictionary<int, int> before;
+        lock (World) before = World.Players.Values.Where(p => p.Vogue.ContainsKey(2)).ToDictionary(p => p.Id, p => p.Vogue[2].Integration);
         Tap(Hall + "/Appraise");
         Assert.False(MainMenuUI.Ins.gameObject.activeSelf);
 
         // Each pair: the first contestant wins, her effects play, then a tap on the mask goes on.
-        var winners = new List<string>();
-        var losers = new List<string>();
+        var winners = new List<Assets.Script.DataAccess.DataStruct.Contestants>();
+        var losers = new List<Assets.Script.DataAccess.DataStruct.Contestants>();
         for (int round = 0; round < 3; round++)
         {
             VogueContestantsUI pair = Wait<VogueContestantsUI>();
             HostLoop.Frames(2);
-            winners.Add(pair.ContestantUIList[0].ContestantUIController.ContestantData.PlayerName);
-            losers.Add(pair.ContestantUIList[1].ContestantUIController.ContestantData.PlayerName);
+            winners.Add(pair.ContestantUIList[0].ContestantUIController.ContestantData);
+            losers.Add(pair.ContestantUIList[1].ContestantUIController.ContestantData);
             Tap(pair.ContestantUIList[0].gameObject);
             Assert.False(pair.ContestantUIList[1].GetComponent<BoxCollider>().enabled);
             HostLoop.Frames(150);
@@ -276,15 +276,16 @@ public class TownTests : IDisposable
             Tap(pair.Mask.gameObject);
             HostLoop.Frames(30);
         }
-        string champion = winners[2], second = losers[2];
+        var champion = winners[2];
+        var second = losers[2];
         VogueAppraiseResultUI result = Wait<VogueAppraiseResultUI>();
         HostLoop.Frames(2);
-        Assert.Equal(new[] { champion, second, losers[1], losers[0] }, result.ModelResultUIController.Select(m => m.PlayerName.text));
+        Assert.Equal(new[] { champion, second, losers[1], losers[0] }.Select(c => c.PlayerName), result.ModelResultUIController.Select(m => m.PlayerName.text));
         Assert.True(result.BestIcon.activeSelf);
         Assert.Equal("冬日派對", result.Title.text);
         Assert.Equal(Now, player.AppraiseTime);
         foreach (var points in new[] { (champion, 3), (second, 2), (losers[0], 1), (losers[1], 1) })
-            Assert.Equal(before[points.Item1] + points.Item2, World.Players.Values.First(p => p.Name == points.Item1).Vogue[2].Integration);
+            Assert.Equal(before[points.Item1.PlayerID] + points.Item2, World.Find(points.Item1.PlayerID).Vogue[2].Integration);
 
         Tap(result.gameObject);
         Assert.Null(Object.FindObjectOfType<VogueAppraiseResultUI>());
