@@ -60,6 +60,7 @@ static class GameWorld
         SceneInfo.LoadNextScene = string.Empty;
         UserRecordInfo.player = new PlayerData();
         UserRecordInfo.teachStatus = 0;
+        UserRecordInfo.ReloadFileData.Clear();
         if (staticData) LoadStaticData();
         var data = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);
