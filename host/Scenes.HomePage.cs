@@ -19,6 +19,12 @@ public static partial class Scenes
 		Button(panel.Social, panel, "OnSocialClickEvent");
 		Button(panel.Option, panel, "OnOptionClickEvent");
 		Button(Child(panel.gameObject, new GameObject(), "OutfitBox").AddComponent<UISprite>(), panel, "OnOutfitBoxClickEvent");
+		// The CG album: PhotoController opens it; StoryCGUnchecker's New mark shows while a CG held is not seen yet.
+		StoryCGUnchecker cgUnchecker = panel.CGCollection.gameObject.AddComponent<StoryCGUnchecker>();
+		cgUnchecker.Notifier = Child(panel.CGCollection.gameObject, new GameObject(), "New");
+		PhotoController photo = panel.CGCollection.gameObject.AddComponent<PhotoController>();
+		photo.storyCGUnchecker = cgUnchecker;
+		Button(panel.CGCollection, photo, "CGphoto");
 
 		NoticeUI notice = Child(page, Prefab("NoticeUI"), "Notice").GetComponent<NoticeUI>();
 		Button(notice.mascotUI, notice, "ClickMascotUIEvent");

@@ -12,6 +12,8 @@ public static partial class Scenes
 		HostLoop.RegisterScene("NewTeach", NewTeach);
 		HostLoop.RegisterScene("ShopPage", ShopPage);
 		HostLoop.RegisterScene("Testroom", Testroom);
+		HostLoop.RegisterScene("StoryPage", StoryPage);
+		HostLoop.RegisterScene("StoryMission", StoryMission);
 	}
 
 	// An object made from the prefab at that resources path, named as in a scene file (no "(Clone)").

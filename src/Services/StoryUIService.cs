@@ -22,7 +22,7 @@ public class StoryUIService
         ChapterRecordDAO record = DAOFactory.GetProxyDAO(ProxyDAOType.ChapterRecord) as ChapterRecordDAO;
 
         StoryOutfitMissionDAO theStory = DAOFactory.GetDAO(DAOType.StoryOutfitMission) as StoryOutfitMissionDAO;
-        List<StoryOutfitMission> missions = theStory.FindOutfitMissionByStoryID(PhotoController.StoryID);
+        List<StoryOutfitMission> missions = theStory.FindOutfitMissionByStoryID(storyid);
 
         /* 一個故事內包含多個物件  取出該故事所有的記錄檔  */
         //先取得範圍內的物件

@@ -8,7 +8,8 @@
 // save_player_cloth_now), at most 100. Appraisal = 1 + score / 25 (1..5); on a dating mission 1 + score / 40 (1..3).
 // The reward is coins (item 99) equal to the score, plus love energy equal to the appraisal (story, calendar, theme
 // missions) or the score added to the character's intimacy (dating; each intimacy_level reached adds a gift box).
-// A story selection scores 10 per heart of its selection row and gives that row's coins. Rankings order the players'
+// A story chapter's score is in hearts: a selection scores the hearts of its selection row and gives that row's coins,
+// an outfit-mission chapter scores its appraisal. Rankings order the players'
 // best scores, highest first; rank_rise when the score beats the player's earlier best on that mission.
 using System;
 using System.Collections.Generic;
@@ -197,7 +198,7 @@ namespace GameServer
 				foreach (JObject row in world.Rows("outfitmission_story").Where(x => (int)x["MissionID"] == mission))
 				{
 					ChapterRecord chapter;
-					if (p.Chapters.TryGetValue((int)row["ChapterID"], out chapter)) chapter.Score = Math.Max(chapter.Score, score);
+					if (p.Chapters.TryGetValue((int)row["ChapterID"], out chapter)) chapter.Score = Math.Max(chapter.Score, appraisal);
 				}
 			if (kind == "calendar")
 			{
@@ -495,13 +496,14 @@ namespace GameServer
 				// Story chapters (the diary)
 				{ "get_diary_record", r => new { allData = r.Me.Chapters.OrderBy(c => c.Key)
 					.Select(c => new { chapterID = c.Key, playNumber = c.Value.PlayNumber, score = c.Value.Score, purchased = c.Value.Purchased }) } },
-				// Playing a chapter costs a story point (SystemPoints, else SocialPoints) unless it was bought before.
+				// Playing a chapter costs a story point (SystemPoints, else SocialPoints), except a Talk chapter bought before.
 				{ "diary_purchaselevel", r =>
 					{
 						Player p = r.Me;
 						ChapterRecord c;
 						p.Chapters.TryGetValue(r.Int("chapter_id"), out c);
-						if (c == null || !c.Purchased)
+						JObject row = world.Row("outfitmission_story", "ChapterID", r.Int("chapter_id"));
+						if (c == null || !c.Purchased || row == null || (string)row["Type"] != "Talk")
 						{
 							if (p.SystemPoints > 0) p.SystemPoints--;
 							else if (p.SocialPoints > 0) p.SocialPoints--;
@@ -516,17 +518,22 @@ namespace GameServer
 				{ "diary_selectionlevel_score", r =>
 					{
 						JObject selection = world.Row("selection", "selectionID", r.Int("selection_id"));
-						int score = selection != null ? 10 * (int)selection["heart"] : 0, coin = selection != null ? (int)selection["coin"] : 0;
+						int score = selection != null ? (int)selection["heart"] : 0, coin = selection != null ? (int)selection["coin"] : 0;
 						ChapterRecord c;
 						if (r.Me.Chapters.TryGetValue(r.Int("chapter_id"), out c)) c.Score = Math.Max(c.Score, score);
 						if (coin > 0) world.Give(r.Me, 99, coin);
 						return new { score, rewards = coin > 0 ? new[] { Reward(99, coin) } : new object[0] };
 					} },
+				// The end of a chapter: its CG (once) and the next chapter's record.
 				{ "unlock_story_cg", r =>
 					{
+						List<JObject> chapters = world.Rows("outfitmission_story");
+						int next = chapters.FindIndex(x => (int)x["ChapterID"] == r.Int("chapter_id")) + 1;
+						if (next > 0 && next < chapters.Count && !r.Me.Chapters.ContainsKey((int)chapters[next]["ChapterID"]))
+							r.Me.Chapters[(int)chapters[next]["ChapterID"]] = new ChapterRecord();
 						JObject cg = world.Row("storycg", "ChapterID", r.Int("chapter_id"));
 						if (cg == null) return Success(false);
-						world.Give(r.Me, (int)cg["ItemID"], 1);
+						if (!r.Me.Items.ContainsKey((int)cg["ItemID"])) world.Give(r.Me, (int)cg["ItemID"], 1);
 						return Success(true);
 					} },
 

@@ -113,7 +113,8 @@ namespace UnityEngine
 			finally
 			{
 				Cloner.buildingAssets--;
-				setToNull.Clear();
+				// A prefab loaded by a res: reference of another is built inside it: the outer one keeps its nulls.
+				if (Cloner.buildingAssets == 0) setToNull.Clear();
 			}
 		}
 

@@ -25,7 +25,7 @@ public class CommanderController {
     public CommandInvoker CommandProduce(TalkContent content) {
         CommandInvoker Commander = new CommandInvoker(null);
 
-        if (content.Type == TalkCommandType.Talk)
+        if (content.Type == TalkCommandType.Normal)
         {
             AudioPlayer.StopAll(false);
 

@@ -43,4 +43,19 @@ public class CGPhotoLockDAO : DataProvideBaseByIDAO, IDAO
         }
         NotifyObservers();
     }
+
+    public bool IsWatched(int chapterID)
+    {
+        return lockList.PhotoLockData.Exists(e => e.ChapterID == chapterID && e.Watched);
+    }
+
+    public void SetWatched(int chapterID)
+    {
+        if (IsWatched(chapterID))
+        {
+            return;
+        }
+        lockList.PhotoLockData.Add(new CGPhotoLockData() { ChapterID = chapterID, Watched = true });
+        SaveData();
+    }
 }

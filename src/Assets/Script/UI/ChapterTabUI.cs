@@ -82,11 +82,11 @@ public class ChapterTabUI : MonoBehaviour
         AbstractDialogFactory dialogFactory;
         if (hideChapter != null && !hideChapter.is_hide) 
         {
-            dialogFactory = new HideChapterUnlockDialogFactory(missionData);
+            dialogFactory = new HideChapterUnlockDialogFactory(missionData, null);
         }
         else
         { 
-            dialogFactory = new NormalChapterDialogFactory(missionData, LevelState.EnterLevel);
+            dialogFactory = new NormalChapterDialogFactory(missionData, LevelState.EnterLevel, null);
         }
         dialogFactory.CreateDialog();
     }

@@ -82,7 +82,7 @@ public class NormalChapterDialogFactory : AbstractDialogFactory
         PlayerDataDAO playerdao = DAOFactory.GetProxyDAO(ProxyDAOType.PlayerData) as PlayerDataDAO;
         ChapterRecordDAO recordDAO=DAOFactory.GetProxyDAO(ProxyDAOType.ChapterRecord) as ChapterRecordDAO;
 
-        if (ChapterData.Type == OutfitMissionType.NormalOutfitMission)
+        if (ChapterData.Type == ChapterType.Talk)
         {
             if (!recordDAO.FindChapterRecord(ChapterData.ChapterID).purchased && !playerdao.HasStoryPoint())
             {
@@ -126,7 +126,7 @@ public class NormalChapterDialogFactory : AbstractDialogFactory
         ChapterRecordDAO recordDAO = DAOFactory.GetProxyDAO(ProxyDAOType.ChapterRecord) as ChapterRecordDAO;
 
         //故事點不夠或是沒有這章的記錄的case下，顯示Error Dialog
-        if (ChapterData.Type == OutfitMissionType.NormalOutfitMission)
+        if (ChapterData.Type == ChapterType.Talk)
         {
             if (!recordDAO.FindChapterRecord(ChapterData.ChapterID).purchased && !playerdao.HasStoryPoint())
             {

@@ -15,7 +15,7 @@ public class CheckEntity : MonoBehaviour {
     }
 
     public void CheckEntityData() {
-        EntityData = GameObject.FindObjectOfType(typeof(ChapterListEntity)).GetComponent<ChapterListEntity>().ChapterData;
+        EntityData = ((ChapterListEntity)GameObject.FindObjectOfType(typeof(ChapterListEntity))).GetComponent<ChapterListEntity>().ChapterData;
         NormalChapterDialog dialog = GameObject.FindObjectOfType(typeof(NormalChapterDialog)) as NormalChapterDialog;
         if (EntityData.ChapterID == 1) {
             CheckData = true;

@@ -55,7 +55,8 @@ public class ChapterListUIController : MonoBehaviour
 	private List<ChapterRecordData> LoadChapterRecords()
 	{
 		ChapterRecordDAO dao = DAOFactory.GetProxyDAO(ProxyDAOType.ChapterRecord) as ChapterRecordDAO;
-		List<ChapterRecordData> recordList = dao.GetAllChapterRecord();
+		StoryOutfitMissionDAO storyDAO = DAOFactory.GetDAO(DAOType.StoryOutfitMission) as StoryOutfitMissionDAO;
+		List<ChapterRecordData> recordList = dao.GetAllChapterRecord().FindAll(e => storyDAO.FindOutfitMissionByStoryID(storyID).Exists(m => m.ChapterID == e.chapterID));
 		
 		return recordList;
 	}

@@ -23,7 +23,7 @@ public class SetChapterContent : IDialogStategy
         ChapterRecordDAO recordDAO = DAOFactory.GetProxyDAO(ProxyDAOType.ChapterRecord) as ChapterRecordDAO;
         ChapterRecordData data = recordDAO.FindChapterRecord(Chapter.ChapterID);
 
-        if (data.purchased && Chapter.Type==OutfitMissionType.NormalOutfitMission)
+        if (data.purchased && Chapter.Type==ChapterType.Talk)
         {
             this.Content.text = string.Format(messagedao.FindMessagePattern(504), 0);
         }
