@@ -54,7 +54,7 @@ public class CoverStroyUIController : MonoBehaviour
 			controller.CoverStoryID = story.StoryID;
 			controller.pressEvent = storyPageUIController.clickHintDestroy;
 			controller.switchUIEvent = storyPageUIController.switchStoryUI;
-			controller.intoChpaterList = storyPageUIController.chapterListUIController.Init;
+			controller.intoChpaterList = delegate(int storyID, int chapterID) { RefreshStoryLove(storyID); storyPageUIController.chapterListUIController.Init(storyID, chapterID); };
 			GameObjectTool.SetGameObjetTransform(obj.transform,storyCoverRoot);
 		}
 	}
