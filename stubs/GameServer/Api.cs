@@ -9,8 +9,8 @@
 // The reward is coins (item 99) equal to the score, plus love energy equal to the appraisal (story, calendar, theme
 // missions) or the score added to the character's intimacy (dating; each intimacy_level reached adds a gift box).
 // A story chapter's score is in hearts: a selection scores the hearts of its selection row and gives that row's coins,
-// an outfit-mission chapter scores its appraisal. Rankings order the players'
-// best scores, highest first; rank_rise when the score beats the player's earlier best on that mission.
+// an outfit-mission chapter scores its appraisal. Rankings order the players' best scores, highest first; rank_rise
+// when the score beats the player's earlier best on that mission.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
