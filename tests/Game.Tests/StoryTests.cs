@@ -26,9 +26,13 @@ public class StoryTests : IDisposable
         HostLoop.Frame();
     }
 
-    // The story's static state: the story and chapter last chosen, the album's animation, the back steps.
+    // The story's static state: the story and chapter last chosen, the album's animation, the back steps, and the
+    // requests that a scene change cut short (the chapter dialogs unlock a CG as they load a scene), which stay on
+    // APINetworkService's list to be retried after the next network error.
     public void Dispose()
     {
+        var pending = typeof(PL.Network.APINetworkService).GetField("APIList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        ((System.Collections.IList)pending.GetValue(null)).Clear();
         UserRecordInfo.CurrentStoryID = 0;
         UserRecordInfo.CurrentChapterID = 0;
         PhotoController.StoryID = 1;
