@@ -21,12 +21,14 @@ static class Program
 			var own = new GameServer.Server();
 			server = own.Start();
 			// The in-process server knows this device as a player past the tutorial, unless GAME_NEW_DEVICE is set.
-			// She has one outfit box of her own (what she wears) and has read a chapter today (the daily list's first task).
+			// She has one outfit box of her own (what she wears), has read a chapter today (the daily list's first task) and
+			// has a gift box of 文宇 (character 1) not yet opened.
 			if (Environment.GetEnvironmentVariable("GAME_NEW_DEVICE") == null)
 			{
 				GameServer.Player me = own.World.CreatePlayer(PlayerPrefs.GetString("DeviceID", SystemInfo.deviceUniqueIdentifier), "玩家", 3);
 				me.OutfitBoxes.Add(new GameServer.OutfitBox { Id = own.World.NextId(), TargetId = me.Id, ThemeId = me.ThemeNow, Clothes = new List<int>(me.Dressing), Time = own.World.Now });
 				me.Done["ReadStory"] = 1;
+				me.Dating[1].GiftBoxes = 1;
 			}
 			// GAME_NOW=<yyyy-MM-dd HH:mm> fixes the server's clock.
 			string now = Environment.GetEnvironmentVariable("GAME_NOW");

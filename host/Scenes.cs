@@ -15,6 +15,9 @@ public static partial class Scenes
 		HostLoop.RegisterScene("TownPage", TownPage);
 		HostLoop.RegisterScene("StoryPage", StoryPage);
 		HostLoop.RegisterScene("StoryMission", StoryMission);
+		HostLoop.RegisterScene("Calendar", Calendar);
+		HostLoop.RegisterScene("DatingCarte", DatingCarte);
+		HostLoop.RegisterScene("DatingPage", DatingPage);
 	}
 
 	// An object made from the prefab at that resources path, named as in a scene file (no "(Clone)").

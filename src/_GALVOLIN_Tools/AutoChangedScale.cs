@@ -17,8 +17,10 @@ public class AutoChangedScale : MonoBehaviour
 		defaultHeight = icon.height;
 	}
 
+	// 物件未啟用(尚未 Awake)時也可呼叫
 	public void Changed()
 	{
+		if (icon == null) Awake();
 		Texture texture = icon.mainTexture;
 		if (texture == null) return;
 

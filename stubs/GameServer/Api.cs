@@ -7,7 +7,8 @@
 // The scoring rule (every score): an outfit scores 20 points per cloth the player wears (the dressing last saved with
 // save_player_cloth_now), at most 100. Appraisal = 1 + score / 25 (1..5); on a dating mission 1 + score / 40 (1..3).
 // The reward is coins (item 99) equal to the score, plus love energy equal to the appraisal (story, calendar, theme
-// missions) or the score added to the character's intimacy (dating; each intimacy_level reached adds a gift box).
+// missions) or the appraisal added to the character's intimacy (dating: intimacy counts within the level, from level 1;
+// reaching the level's intimacy_level value goes to the next level, restarts the count and adds a gift box).
 // A story chapter's score is in hearts: a selection scores the hearts of its selection row and gives that row's coins,
 // an outfit-mission chapter scores its appraisal. Rankings order the players' best scores, highest first; rank_rise
 // when the score beats the player's earlier best on that mission.
@@ -587,11 +588,13 @@ namespace GameServer
 						DatingRecord d = Dating(p, character);
 						MissionRecord record = NewRecord(p, r.Int("mission_id"), score);
 						int before = d.Intimacy;
-						d.Intimacy += score;
-						int level = world.Rows("intimacy_level").Count(l => (int)l["character_id"] == character && (int)l["intimacy"] <= d.Intimacy);
-						if (level > d.Level) { d.GiftBoxes += level - d.Level; d.Level = level; }
+						d.Intimacy += appraisal;
+						// The level's value (past the last level, the highest) reached: the next level, the count restarts, a gift box.
+						List<JObject> levels = world.Rows("intimacy_level").Where(l => (int)l["character_id"] == character).ToList();
+						JObject level = levels.FirstOrDefault(l => (int)l["level"] == d.Level) ?? levels.OrderBy(l => (int)l["intimacy"]).LastOrDefault();
+						if (level != null && d.Intimacy >= (int)level["intimacy"]) { d.Intimacy -= (int)level["intimacy"]; d.Level++; d.GiftBoxes++; }
 						world.Give(p, 99, score);
-						return new { allData = new { Intimacy_before = before, Intimacy_after = d.Intimacy, outfitRecordID = record.Id, score, appraisal, loveEnergy = 0, rewards = new[] { Reward(99, score) } } };
+						return new { allData = new { Intimacy_before = before, Intimacy_after = before + appraisal, outfitRecordID = record.Id, score, appraisal, loveEnergy = 0, rewards = new[] { Reward(99, score) } } };
 					} },
 				// A gift box gives the next dating-CG chip of that character (and the picture once all its chips are held),
 				// or a story point when none is left.

@@ -45,7 +45,7 @@ namespace GameServer
 	public class ChapterRecord { public int PlayNumber, Score; public bool Purchased; }
 	public class CalendarRecord { public int Id, MissionId, PlayCount, UseOutfitId, Appraisal; }
 	public class OutfitBox { public int Id, TargetId, ThemeId; public List<int> Clothes; public DateTime Time; }
-	public class DatingRecord { public int Level, Intimacy, GiftBoxes; }
+	public class DatingRecord { public int Level = 1, Intimacy, GiftBoxes; }   // intimacy within the level
 	public class VogueEntry { public string ClothID = ""; public int Count = 3, Integration; }
 	public class MissionRecord
 	{

@@ -330,8 +330,8 @@ public class TestroomTests
             Assert.Null(Object.FindObjectOfType<SettlementUIController>());
             Assert.Null(GameObject.Find("TestroomRoot(Clone)"));
             var dating = Assert.IsType<DatingMissionReward>(reward);
-            Assert.Equal((0, 60), (dating.Intimacy_before, dating.Intimacy_after));
-            Assert.Equal(60, player.Dating[1].Intimacy);
+            Assert.Equal((0, 2), (dating.Intimacy_before, dating.Intimacy_after));
+            Assert.Equal(2, player.Dating[1].Intimacy);
 
             // A character with no dating record: the server's error, the testroom stays.
             reward = null;

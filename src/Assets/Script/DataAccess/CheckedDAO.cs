@@ -75,6 +75,16 @@ public class CheckedDAO : DataProvideBaseByIDAO, IDAO
         Check(record.CalendarID, calendarID);
     }
 
+    public void CheckDatingCG(int itemID)
+    {
+        Check(record.DatingCGItemID, itemID);
+    }
+
+    public bool IsCheckedDatingCG(int itemID)
+    {
+        return record.DatingCGItemID.Contains(itemID);
+    }
+
     public void CheckAttachmentMail(AttachmentMail mail)
     {
         Check(record.MailID, mail.mailData.mailID);

@@ -72,7 +72,7 @@ public class CalendarUIController : MonoBehaviour, IObservVisual {
 
         for(int i = 0,monthCount = 3; i < monthCount; i++) {
             List<MonthlyEventData> dataList =
-                LoadMonthDataList(curMonth - i);
+                LoadMonthDataList((curMonth - i + 11) % 12 + 1);
 
             //若該月沒有月曆資訊不做
             if (dataList.Count <= 0)

@@ -22,7 +22,7 @@ public class DatingCGService {
         cgListContainer.transform.localScale = Vector3.one;
 
         DatingCGContainerController datingCGContainerController = cgListContainer.GetComponent<DatingCGContainerUI>().controller;
-        Assets.Script.DataAccess.DatingCGDAO datingSceneDAO = DAOFactory.GetDAO(DAOType.DatingCG) as Assets.Script.DataAccess.DatingCGDAO;
+        DatingCGDAO datingSceneDAO = DAOFactory.GetDAO(DAOType.DatingCG) as DatingCGDAO;
         List<DatingCGData> datingCGList = datingSceneDAO.FindDateCGDataByRole(this.characterID);
 
         datingCGContainerController.SetCGData(datingCGList);

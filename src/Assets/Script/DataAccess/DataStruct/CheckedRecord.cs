@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// 玩家已看過的內容(新服裝、CG、月曆、郵件)
+/// 玩家已看過的內容(新服裝、CG、月曆、郵件、約會 CG)
 /// </summary>
 public class CheckedRecord
 {
@@ -9,6 +9,7 @@ public class CheckedRecord
     public List<int> CGChapterID;
     public List<int> CalendarID;
     public List<int> MailID;
+    public List<int> DatingCGItemID;
 
     public CheckedRecord()
     {
@@ -16,5 +17,6 @@ public class CheckedRecord
         CGChapterID = new List<int>();
         CalendarID = new List<int>();
         MailID = new List<int>();
+        DatingCGItemID = new List<int>();
     }
 }

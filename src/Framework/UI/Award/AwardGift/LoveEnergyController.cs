@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 
 namespace Assets.Script.Application.Controller
 {
@@ -8,5 +9,15 @@ namespace Assets.Script.Application.Controller
     public class LoveEnergyController : MonoBehaviour
     {
         public const int MaxEnergy = 600;
+
+        public int Energy;
+
+        // 加入能量(至多上限), 完成時通知
+        public void AddEnergy(int value, Action onComplete)
+        {
+            Energy = Mathf.Min(MaxEnergy, Energy + value);
+            if (onComplete != null)
+                onComplete();
+        }
     }
 }
