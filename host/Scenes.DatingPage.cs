@@ -30,19 +30,6 @@ public static partial class Scenes
 		bar.bottomRight = TeachChild(barRoot.transform, "BottomRight").transform;
 		bar.bottomRight.localPosition = new Vector3(250f, -150f, 0f);
 
-		// The heart's template, as the tutorial's: it grows out to a random place; a tap sends it to the bar.
-		GameObject holder = TeachChild(barRoot.transform, "HeartTemplate");
-		holder.SetActive(false);
-		GameObject heart = TeachChild(holder.transform, "Heart");
-		heart.AddComponent<UISprite>().spriteName = "heart";
-		HeartObjController heartController = heart.AddComponent<HeartObjController>();
-		heartController.tweenPosition = heart.AddComponent<TweenPosition>();
-		heartController.tweenScale = heart.AddComponent<TweenScale>();
-		heartController.tweenPosition2 = heart.AddComponent<TweenPosition>();
-		heartController.tweenPosition2.to = new Vector3(0f, 300f, 0f);
-		heartController.tweenPosition2.duration = 0.3f;
-		heartController.tweenPosition.enabled = heartController.tweenScale.enabled = heartController.tweenPosition2.enabled = false;
-		TeachButton(heart, heartController, "GetHeartEvent");
-		bar.heartObj = heart;
+		bar.heartObj = HeartTemplate(barRoot.transform);
 	}
 }

@@ -123,7 +123,14 @@ public static partial class Scenes
 		hearts.rangeBottomRight = TeachChild(page.transform, "RangeBottomRight").transform;
 		hearts.rangeBottomRight.localPosition = new Vector3(250f, -150f, 0f);
 
-		GameObject holder = TeachChild(page.transform, "HeartTemplate");
+		hearts.heartObj = HeartTemplate(page.transform);
+		return page;
+	}
+
+	// The heart's template (inactive): it grows out to a random place; a tap sends it to the bar.
+	static GameObject HeartTemplate(Transform parent)
+	{
+		GameObject holder = TeachChild(parent, "HeartTemplate");
 		holder.SetActive(false);
 		GameObject heart = TeachChild(holder.transform, "Heart");
 		heart.AddComponent<UISprite>().spriteName = "heart";
@@ -135,8 +142,7 @@ public static partial class Scenes
 		heartController.tweenPosition2.duration = 0.3f;
 		heartController.tweenPosition.enabled = heartController.tweenScale.enabled = heartController.tweenPosition2.enabled = false;
 		TeachButton(heart, heartController, "GetHeartEvent");
-		hearts.heartObj = heart;
-		return page;
+		return heart;
 	}
 
 	// A page of the guide: tapped away (OnClickEvent) or going on by itself, with a teach picture (static_teach_image).

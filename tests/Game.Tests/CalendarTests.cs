@@ -2,6 +2,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The diary calendar (the Calendar scene) on 2026-12-03: December's days 1-4 (1 Tuesday: cells Day2 to Day5, the 3rd is
@@ -43,20 +45,6 @@ public class CalendarTests : IDisposable
     {
         lock (World) return GameWorld.Server.Calls.Count(c => c.Key == api && c.Value.Contains("\"player_id\":" + player.Id + ","));
     }
-
-    static void Tap(GameObject go)
-    {
-        UICamera.Notify(go, "OnClick", null);
-        HostLoop.Frames(30);
-    }
-
-    static void Tap(string path)
-    {
-        Assert.True(GameObject.Find(path) != null, path);
-        Tap(GameObject.Find(path));
-    }
-
-    static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
     static string[] Months() { return Object.FindObjectsOfType<CalendarItemUI>().Select(m => m.dateLabel.text).ToArray(); }
 

@@ -3,6 +3,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // Dating: the cartes of characters 1-4 (DatingCarte: bubble, CG album, gift box) and a date (DatingPage: talk_7, the
@@ -44,18 +46,6 @@ public class DatingTests : IDisposable
     int Calls(string api)
     {
         lock (World) return GameWorld.Server.Calls.Count(c => c.Key == api && c.Value.Contains("\"player_id\":" + player.Id + ","));
-    }
-
-    static void Tap(GameObject go)
-    {
-        UICamera.Notify(go, "OnClick", null);
-        HostLoop.Frames(30);
-    }
-
-    static void Tap(string path)
-    {
-        Assert.True(GameObject.Find(path) != null, path);
-        Tap(GameObject.Find(path));
     }
 
     static string Carte(int id) { return "UIRoot/DatingCarte/Carte" + id; }

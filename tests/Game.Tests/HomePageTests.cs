@@ -1,6 +1,8 @@
 using UnityEngine;
 using Xunit;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The home page as a signed-in player reaches it: the LoadingPage has loaded the player's data, the Login scene's
@@ -30,8 +32,6 @@ public class HomePageTests
         Application.LoadLevel("HomePage");
         HostLoop.Frames(5);
     }
-
-    static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
     [Fact]
     public void TheHomePageShowsTheServersCoinsAndItsStoryButtonGoesThroughTheLoadingPage()

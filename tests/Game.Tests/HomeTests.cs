@@ -2,6 +2,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The home page's daily list and activity bar, the player's info page (life handbook, photo, themes, horoscope), the
@@ -46,13 +48,6 @@ public class HomeTests : IDisposable
         Tap("ToDoListPanel(Clone)/Close");
     }
 
-    static void Tap(string path)
-    {
-        Assert.True(GameObject.Find(path) != null, path);
-        UICamera.Notify(GameObject.Find(path), "OnClick", null);
-        HostLoop.Frames(30);
-    }
-
     static void Send(string path, string method)
     {
         Assert.True(GameObject.Find(path) != null, path);
@@ -60,15 +55,11 @@ public class HomeTests : IDisposable
         HostLoop.Frames(30);
     }
 
-    static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
-
     // The i-th task listed.
     static GameObject Item(int i)
     {
         return GameObject.Find(Tasks).transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ElementAt(i).gameObject;
     }
-
-    static string Text(GameObject item, string part) { return item.transform.Find(part).GetComponent<UILabel>().text; }
 
     // The dialog's two lines, closed after reading.
     static string Dialog()

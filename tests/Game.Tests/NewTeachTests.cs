@@ -2,6 +2,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The NewTeach scene as a device the server does not know meets it, left by Login with tutorial state 1.
@@ -20,15 +22,6 @@ public class NewTeachTests
         Scenes.Register();
         Application.LoadLevel("NewTeach");
         HostLoop.Frames(2);
-    }
-
-
-    static void Tap(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        Assert.True(go != null, path);
-        UICamera.Notify(go, "OnClick", null);
-        HostLoop.Frames(30);
     }
 
     // Agrees to the terms, taps the opening away, answers the phone (its bar dragged past 0.8) up to the create page.

@@ -2,6 +2,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The shops as the town opens them (LoadApparelService(1) for building 2's store, LoadSuperMallService(5) for the
@@ -25,23 +27,6 @@ public class ShopTests : IDisposable
 
     // The stores leave their back steps on ReturnStacker.
     public void Dispose() { ReturnStacker.Clear(); }
-
-    static GameObject Find(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        Assert.True(go != null, path);
-        return go;
-    }
-
-    static void Tap(GameObject go)
-    {
-        UICamera.Notify(go, "OnClick", null);
-        HostLoop.Frames(30);
-    }
-
-    static void Tap(string path) { Tap(Find(path)); }
-
-    static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
 
     // An object of the store view (CStoreView, wherever the loader put it).
     static GameObject View(string path) { return Object.FindObjectOfType<ShoppingUI>().transform.Find(path).gameObject; }

@@ -2,6 +2,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // Mail, friends, visits and outfit boxes, from the home page's top panel as a signed-in player reaches it through the
@@ -36,20 +38,6 @@ public class SocialTests : IDisposable
         Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "HomePage", 600));
         HostLoop.Frames(5);
     }
-
-    static void Tap(string path)
-    {
-        Assert.True(GameObject.Find(path) != null, path);
-        Tap(GameObject.Find(path).transform);
-    }
-
-    static void Tap(Transform t)
-    {
-        UICamera.Notify(t.gameObject, "OnClick", null);
-        HostLoop.Frames(30);
-    }
-
-    static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
     static bool On(string path) { return On(GameObject.Find(path).transform); }
 

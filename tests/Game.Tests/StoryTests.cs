@@ -3,6 +3,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The story: the story page (covers, chapter tabs, the top bar), a chapter played in StoryMission (talk_1's lines,
@@ -80,23 +82,6 @@ public class StoryTests : IDisposable
         Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "StoryMission", 600));
         HostLoop.Frames(5);
     }
-
-    static GameObject Find(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        Assert.True(go != null, path);
-        return go;
-    }
-
-    static void Tap(string path) { Tap(Find(path)); }
-
-    static void Tap(GameObject go)
-    {
-        UICamera.Notify(go, "OnClick", null);
-        HostLoop.Frames(30);
-    }
-
-    static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
 
     static TalkDialogUI Dialog { get { return Object.FindObjectOfType<TalkDialogUI>(); } }
 

@@ -3,6 +3,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The testroom: the free testroom scene (the girl, the wardrobe, saving, "love it") and the outfit missions that
@@ -42,12 +44,6 @@ public class TestroomTests
         Application.LoadLevel("LoadingPage");
         Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "Testroom", 600));
         HostLoop.Frames(5);
-    }
-
-    static void Tap(GameObject go)
-    {
-        UICamera.Notify(go, "OnClick", null);
-        HostLoop.Frames(30);
     }
 
     static MainTypeSelectionUIController TypeIcon(int type)

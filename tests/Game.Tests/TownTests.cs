@@ -2,6 +2,8 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
+using static Game.Tests.Touch;
+
 namespace Game.Tests;
 
 // The town (TownPage): the player's buildings, the theme outfit places (building 1), the vogue hall (building 4: joining,
@@ -43,23 +45,6 @@ public class TownTests : IDisposable
         Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "TownPage", 600));
         HostLoop.Frames(5);
     }
-
-    static GameObject Find(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        Assert.True(go != null, path);
-        return go;
-    }
-
-    static void Tap(GameObject go)
-    {
-        UICamera.Notify(go, "OnClick", null);
-        HostLoop.Frames(30);
-    }
-
-    static void Tap(string path) { Tap(Find(path)); }
-
-    static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
 
     static void Building(int slot) { Tap("UIRoot/Town/Buildings(Clone)/Slot" + slot); }
 
