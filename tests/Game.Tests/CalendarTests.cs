@@ -17,13 +17,8 @@ public class CalendarTests : IDisposable
 
     public CalendarTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
         World.FixedNow = Now;
-        player = GameWorld.SignIn();
-        UserRecordInfo.teachStatus = 3;
-        Object.Instantiate(Resources.Load("GameSetting")).name = "GameSetting";
-        HostLoop.Frame();
+        player = GameWorld.SignedIn();
     }
 
     // The day's page leaves its back step on ReturnStacker.

@@ -18,12 +18,7 @@ public class DatingTests : IDisposable
 
     public DatingTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
-        UserRecordInfo.teachStatus = 3;
-        Object.Instantiate(Resources.Load("GameSetting")).name = "GameSetting";
-        HostLoop.Frame();
+        player = GameWorld.SignedIn();
     }
 
     // A date leaves its character and the phone count; the album and the large CG leave their back steps.

@@ -53,6 +53,19 @@ static class GameWorld
         return player;
     }
 
+    // A signed-in player past the tutorial, with the Login scene's GameSetting object (kept across scenes) awake and
+    // the host's scene builders registered: where a returning player's play starts.
+    public static GameServer.Player SignedIn()
+    {
+        Fresh();
+        Scenes.Register();
+        GameServer.Player player = SignIn();
+        UserRecordInfo.teachStatus = 3;
+        UnityEngine.Object.Instantiate(Resources.Load("GameSetting")).name = "GameSetting";
+        HostLoop.Frame();
+        return player;
+    }
+
     public static string Fresh(bool staticData = true)
     {
         HostLoop.Reset();

@@ -15,12 +15,7 @@ public class SocialTests : IDisposable
 
     public SocialTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
-        UserRecordInfo.teachStatus = 3;
-        Object.Instantiate(Resources.Load("GameSetting")).name = "GameSetting";
-        HostLoop.Frame();
+        player = GameWorld.SignedIn();
     }
 
     public void Dispose()

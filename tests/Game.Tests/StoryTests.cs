@@ -20,12 +20,7 @@ public class StoryTests : IDisposable
 
     public StoryTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
-        UserRecordInfo.teachStatus = 3;
-        Object.Instantiate(Resources.Load("GameSetting")).name = "GameSetting";
-        HostLoop.Frame();
+        player = GameWorld.SignedIn();
     }
 
     // The story's static state: the story and chapter last chosen, the album's animation, the back steps, and the
