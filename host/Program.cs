@@ -14,12 +14,15 @@ static class Program
 
 	static void Main(string[] args)
 	{
-		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "game-host-data");
+		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA") ?? Directory.CreateTempSubdirectory("game-host-").FullName;
 		string server = Environment.GetEnvironmentVariable("GAME_SERVER");
 		if (string.IsNullOrEmpty(server))
 		{
 			var own = new GameServer.Server();
 			server = own.Start();
+			// GAME_NOW=<yyyy-MM-dd HH:mm> fixes the server's clock, before the host's player is made.
+			string now = Environment.GetEnvironmentVariable("GAME_NOW");
+			if (!string.IsNullOrEmpty(now)) own.World.FixedNow = DateTime.ParseExact(now, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 			// The in-process server knows this device as a player past the tutorial, unless GAME_NEW_DEVICE is set.
 			// She has one outfit box of her own (what she wears), has read a chapter today (the daily list's first task) and
 			// has a gift box of 文宇 (character 1) not yet opened.
@@ -30,9 +33,6 @@ static class Program
 				me.Done["ReadStory"] = 1;
 				me.Dating[1].GiftBoxes = 1;
 			}
-			// GAME_NOW=<yyyy-MM-dd HH:mm> fixes the server's clock.
-			string now = Environment.GetEnvironmentVariable("GAME_NOW");
-			if (!string.IsNullOrEmpty(now)) own.World.FixedNow = DateTime.ParseExact(now, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		PL.Network.APIConfig.ServerPath = server;
 		WWWModel.Dis_Url = new Uri(new Uri(server), GameServer.Server.TrackPath).ToString();
