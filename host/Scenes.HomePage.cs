@@ -12,6 +12,10 @@ public static partial class Scenes
 		root.AddComponent<UIRoot>();
 		GameObject page = Child(root, Prefab("HomePageUIController"), "HomePage");
 		root.AddComponent<SwitchUIRootController>();
+		// The top-up buttons beside the coins and the diamonds.
+		HomePageUIController home = page.GetComponent<HomePageUIController>();
+		Button(home.HomePageUI.playerCoin, home, "OnPuchaseCointEvent");
+		Button(home.HomePageUI.playereCurrency, home, "OnPuchaseBankEvent");
 
 		CharacterPanelUI panel = Child(page, Prefab("CharacterPanelUI"), "CharacterPanel").GetComponent<CharacterPanelUI>();
 		Button(panel.Profile, panel, "OnProfileClick");

@@ -73,6 +73,20 @@ public class HomePageTests
     }
 
     [Fact]
+    public void ATappedNoticeOpensItsPageBackGoesToTheListAndExitClosesThePanel()
+    {
+        Enter();
+        Tap("UIRoot/HomePage/Notice/mascotUI");
+        Tap(Find("NoticePanel(Clone)/mainUI/grid").transform.GetChild(1).gameObject);
+        Assert.Equal("時尚對決「冬日派對」開跑！", Text("NoticePanel(Clone)/subUI/text"));
+        Assert.Null(GameObject.Find("NoticePanel(Clone)/mainUI"));
+        Tap("NoticePanel(Clone)/subUI/Back");
+        Assert.NotNull(GameObject.Find("NoticePanel(Clone)/mainUI"));
+        Tap("NoticePanel(Clone)/Exit");
+        Assert.Null(GameObject.Find("NoticePanel(Clone)"));
+    }
+
+    [Fact]
     public void TheDiaryTabLogsItsEventToTheTrackingServerOnceADay()
     {
         var events = GameWorld.Server.World.TrackEvents;
