@@ -173,6 +173,8 @@ namespace GameServer
 			else throw new ApiError("ERROR_SYSTEM_901");
 		}
 
+		bool Hidden(int chapter) { return world.Row("chapter_hide", "ChapterID", chapter) != null; }
+
 		int OutfitScore(Player p) { return Math.Min(100, 20 * p.Dressing.Count(world.IsCloth)); }
 
 		MissionRecord NewRecord(Player p, int mission, int score)
@@ -384,7 +386,14 @@ namespace GameServer
 					} },
 				{ "reward_for_Ad", r => { world.Give(r.Me, 99, 100); return new { itemID = 99, amount = 100 }; } },
 				{ "reward_for_FB_invite", r => { world.Give(r.Me, 97, 5); return new { rewardData = Reward(97, 5) }; } },
-				{ "ad_hyperlink", r => new { success = 1 } },
+				// An ad's click: counted per ad of the ad table.
+				{ "ad_hyperlink", r =>
+					{
+						int id = r.Int("ad_id"), clicks;
+						if (world.Row("ad", "id", id) == null) return new { success = 0 };
+						world.AdClicks[id] = (world.AdClicks.TryGetValue(id, out clicks) ? clicks : 0) + 1;
+						return new { success = 1 };
+					} },
 				{ "loading_click_log", r => new { success = 1 } },
 				// A physical shop's link: counts the click of a merchandise the store sells.
 				{ "merchandise_hyperlink", r =>
@@ -502,6 +511,8 @@ namespace GameServer
 				{ "get_diary_record", r => new { allData = r.Me.Chapters.OrderBy(c => c.Key)
 					.Select(c => new { chapterID = c.Key, playNumber = c.Value.PlayNumber, score = c.Value.Score, purchased = c.Value.Purchased }) } },
 				// Playing a chapter costs a story point (SystemPoints, else SocialPoints), except a Talk chapter bought before.
+				// A play of a Talk chapter counts here, as it begins; any other chapter's (and a hidden chapter's, played
+				// free) when its CG is unlocked (unlock_story_cg), as it ends. The client shows Skip from the second play.
 				{ "diary_purchaselevel", r =>
 					{
 						Player p = r.Me;
@@ -516,7 +527,7 @@ namespace GameServer
 							if (c == null) p.Chapters[r.Int("chapter_id")] = c = new ChapterRecord();
 							c.Purchased = true;
 						}
-						c.PlayNumber++;
+						if (row != null && (string)row["Type"] == "Talk") c.PlayNumber++;
 						Did(p, "ReadStory");
 						return Success(true);
 					} },
@@ -529,13 +540,21 @@ namespace GameServer
 						if (coin > 0) world.Give(r.Me, 99, coin);
 						return new { score, rewards = coin > 0 ? new[] { Reward(99, coin) } : new object[0] };
 					} },
-				// The end of a chapter: its CG (once) and the next chapter's record.
+				// The end of a chapter: a play of it (see diary_purchaselevel), its CG (once) and the next chapter's record,
+				// and the one after a hidden chapter (chapter_hide) too, which the player reaches when she skips it.
 				{ "unlock_story_cg", r =>
 					{
 						List<JObject> chapters = world.Rows("outfitmission_story");
-						int next = chapters.FindIndex(x => (int)x["ChapterID"] == r.Int("chapter_id")) + 1;
-						if (next > 0 && next < chapters.Count && !r.Me.Chapters.ContainsKey((int)chapters[next]["ChapterID"]))
-							r.Me.Chapters[(int)chapters[next]["ChapterID"]] = new ChapterRecord();
+						int at = chapters.FindIndex(x => (int)x["ChapterID"] == r.Int("chapter_id"));
+						ChapterRecord played;
+						if (at >= 0 && r.Me.Chapters.TryGetValue(r.Int("chapter_id"), out played) && ((string)chapters[at]["Type"] != "Talk" || Hidden(r.Int("chapter_id"))))
+							played.PlayNumber++;
+						for (int next = at + 1; next > 0 && next < chapters.Count; next++)
+						{
+							if (!r.Me.Chapters.ContainsKey((int)chapters[next]["ChapterID"]))
+								r.Me.Chapters[(int)chapters[next]["ChapterID"]] = new ChapterRecord();
+							if (!Hidden((int)chapters[next]["ChapterID"])) break;
+						}
 						JObject cg = world.Row("storycg", "ChapterID", r.Int("chapter_id"));
 						if (cg == null) return Success(false);
 						if (!r.Me.Items.ContainsKey((int)cg["ItemID"])) world.Give(r.Me, (int)cg["ItemID"], 1);
@@ -654,8 +673,8 @@ namespace GameServer
 						e.Count += 5;
 						return Success(true);
 					} },
-				// The contestants: the four seeded entrants of the vogue running now (an appraisal takes exactly four).
-				{ "request_contestants", r => new { allData = Entries(CurrentVogue()).Where(e => e.Key != r.Me && e.Key.DeviceUID.StartsWith("seed-")).Take(4)
+				// The contestants: four other entrants of the vogue running now (an appraisal takes exactly four).
+				{ "request_contestants", r => new { allData = Entries(CurrentVogue()).Where(e => e.Key != r.Me).Take(4)
 					.Select(e => new { PlayerID = e.Key.Id, PlayerName = e.Key.Name, Icon = Icon(e.Key), e.Value.ClothID }) } },
 				// Appraising: the champion gets 3 points, the second 2, the two others 1 each.
 				{ "send_contestants_result", r =>

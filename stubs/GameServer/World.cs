@@ -63,6 +63,7 @@ namespace GameServer
 		public readonly List<TrackEvent> TrackEvents = new List<TrackEvent>();
 		public readonly List<MissionRecord> MissionRecords = new List<MissionRecord>();
 		public readonly Dictionary<int, int> HyperlinkClicks = new Dictionary<int, int>();   // merchandise id, physical-shop link clicks
+		public readonly Dictionary<int, int> AdClicks = new Dictionary<int, int>();          // ad id, clicks
 		public readonly string StaticDataDir;
 		// The server's clock: DateTime.Now unless a test fixes it.
 		public DateTime? FixedNow;

@@ -169,7 +169,8 @@ public class StoryTests : IDisposable
 
         Tap(dialog.transform.Find("Continue").gameObject);
         Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "StoryMission", 600));
-        Assert.Equal((2, true, 1), (player.SystemPoints, player.Chapters[2].Purchased, player.Chapters[2].PlayNumber));
+        Assert.Equal((2, true, 0), (player.SystemPoints, player.Chapters[2].Purchased, player.Chapters[2].PlayNumber));
+        Assert.False(Find("UIRoot/StoryMission").transform.Find("Skip").gameObject.activeSelf);
         Assert.Equal("這兩套衣服，妳覺得哪一套適合今天的拍攝？", Line());
         Assert.Equal(2, UserRecordInfo.CurrentChapterID);
     }
@@ -291,6 +292,20 @@ public class StoryTests : IDisposable
         Tap(dialog.transform.Find("Continue").gameObject);
         Assert.Null(Object.FindObjectOfType<HideChapterDialog>());
         Assert.Equal("午後拍攝", Object.FindObjectOfType<NormalChapterDialog>().titleEpisode.text);
+    }
+
+    [Fact]
+    public void LeavingAtTheLockedHiddenChaptersDialogOpensTheNextOnesTabAndItsFirstPlayHasNoSkip()
+    {
+        PlayChapterTwo("俐落的白襯衫");
+        Tap(Object.FindObjectOfType<HideChapterDialog>().transform.Find("Leave").gameObject);
+        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "StoryPage", 600));
+        HostLoop.Frames(5);
+        Tap(Tabs + "Tab4");
+        Assert.Equal("午後拍攝", Object.FindObjectOfType<NormalChapterDialog>().titleEpisode.text);
+        Tap(Object.FindObjectOfType<NormalChapterDialog>().transform.Find("Continue").gameObject);
+        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "StoryMission" && Object.FindObjectOfType<TalkDialogUI>() != null, 600));
+        Assert.False(Find("UIRoot/StoryMission").transform.Find("Skip").gameObject.activeSelf);
     }
 
     [Fact]
