@@ -235,6 +235,19 @@ public class DatingTests : IDisposable
     }
 
     [Fact]
+    public void OnceAPictureIsWholeTheAlbumShowsItAloneAndOpeningItClearsTheNewMark()
+    {
+        foreach (int item in new[] { 5011, 5012, 5001 }) World.Give(player, item, 1);
+        Enter("DatingCarte");
+        Assert.True(Shown(Carte(1) + "/CG/New"));
+        Tap(Carte(1) + "/CG");
+        Tap(Object.FindObjectOfType<DatingCGContainerUI>().GetComponentInChildren<DatingCGUI>().gameObject);
+        Tap("UIRoot/MainMenu/HomePageSprite");
+        Tap("UIRoot/MainMenu/HomePageSprite");
+        Assert.False(Shown(Carte(1) + "/CG/New"));
+    }
+
+    [Fact]
     public void EachDatedCharacterHasAMissionThreeSelectionsWithOneAnswerAndAReactionPerAppraisal()
     {
         var missions = (DatingMissionDAO)DAOFactory.GetDAO(DAOType.DatingMission);

@@ -283,7 +283,7 @@ public class ShopTests : IDisposable
     }
 
     [Fact]
-    public void AFramesStoreLogoOpensThePhysicalShopAndCountsTheClick()
+    public void AFramesStoreLogoOpensThePhysicalShopCountsTheClickAndClosingItRemovesTheLoadingView()
     {
         OpenMall();
         OpenMallStore("甜心專櫃");
@@ -296,6 +296,11 @@ public class ShopTests : IDisposable
         Assert.NotNull(Object.FindObjectOfType<LoadingView>());
         Assert.Single(Calls("merchandise_hyperlink"));
         lock (GameWorld.Server.World) Assert.Equal(1, GameWorld.Server.World.HyperlinkClicks[9]);
+
+        // The device's call-back when the player closes the web view.
+        Find("LoadingView").SendMessage("OnClickClose");
+        HostLoop.Frame();
+        Assert.Null(Object.FindObjectOfType<LoadingView>());
     }
 
     [Fact]

@@ -110,7 +110,7 @@ public class TestroomTests
         Assert.Equal(new[] { false, true }, lower.Select(c => c.Worn.activeSelf));
         Assert.Equal(new[] { true, false }, lower.Select(c => Marked(c)));
         Assert.Equal("item_image_1070", lower[0].Icon.mainTexture.name);
-        Assert.Null(GameObject.Find("LoadingView(Clone)"));
+        Assert.Null(GameObject.Find("LoadingView"));
 
         // Another type: the wardrobe moves out and the new one comes in.
         Assert.Equal(new[] { 33 }, Wardrobe(2).Select(c => c.ClothUIController.ClothData.clothID));

@@ -15,10 +15,17 @@ public class LoadingView : MonoBehaviour
         if (ins == null)
         {
             GameObject obj = Instantiate(Resources.Load(GlobalResourcesPath.UIPrefab + "LoadingView")) as GameObject;
+            obj.name = "LoadingView";
             ins = obj.GetComponent<LoadingView>();
         }
         ins.background.SetActive(showBackground);
         ins.loadingAnimation.SetActive(showAnimation);
+    }
+
+    // 網頁關閉時裝置回呼 (WebViewTool 的 "LoadingView", "OnClickClose")
+    public void OnClickClose()
+    {
+        Disable();
     }
 
     public static void Disable()

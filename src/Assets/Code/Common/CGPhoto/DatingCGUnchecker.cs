@@ -1,5 +1,5 @@
 /// <summary>
-/// 約會 CG 的新標記: 角色的 CG 與碎片中擁有但還沒看過的
+/// 約會 CG 的新標記: 相簿顯示的角色 CG (擁有整張時) 或碎片中還沒看過的
 /// </summary>
 public class DatingCGUnchecker : UncheckNotifyBase
 {
@@ -14,8 +14,13 @@ public class DatingCGUnchecker : UncheckNotifyBase
         int count = 0;
         foreach (DatingCGData cg in datingCGDAO.FindDateCGDataByRole(CharacterID))
         {
-            if (playerCGDAO.HasCGByItemID(cg.item_id) && !checkedDAO.IsCheckedDatingCG(cg.item_id))
-                count++;
+            // 相簿顯示的: 擁有整張 CG 時只有 CG, 否則是擁有的碎片
+            if (playerCGDAO.HasCGByItemID(cg.item_id))
+            {
+                if (!checkedDAO.IsCheckedDatingCG(cg.item_id))
+                    count++;
+                continue;
+            }
             foreach (ChipCGData chip in datingCGDAO.FindChipsByCGID(cg.dating_picture_id))
                 if (playerCGDAO.HasChip(chip.item_id) && !checkedDAO.IsCheckedDatingCG(chip.item_id))
                     count++;
