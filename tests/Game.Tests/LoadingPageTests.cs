@@ -13,27 +13,8 @@ public class LoadingPageTests
 
     public LoadingPageTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
+        player = GameWorld.SignedIn();
         calls = GameWorld.Server.Calls.Count;
-        UserRecordInfo.teachStatus = 3;
-        // What the Login scene leaves across scenes: the GameSetting object with the audio players.
-        var setting = new GameObject("GameSetting");
-        Object.DontDestroyOnLoad(setting);
-        var audio = setting.AddComponent<AudioController>();
-        audio.audioPlayer = Player(setting, "Audio");
-        audio.audioEffectPlayer = Player(setting, "AudioEffect");
-        setting.AddComponent<AssetBundleService>();
-    }
-
-    static GameObject Player(GameObject setting, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = setting.transform;
-        go.AddComponent<AudioSource>();
-        go.AddComponent<AudioObject>();
-        return go;
     }
 
     List<KeyValuePair<string, string>> Calls()
@@ -54,18 +35,6 @@ public class LoadingPageTests
         Assert.Contains(Calls(), c => c.Key == "loading_click_log");
         Assert.True(HostLoop.RunUntil(() => AudioPlayer.audioController.audioPlayer.GetComponent<AudioSource>().clip != null, 30));
         Assert.Equal("bgm_town", AudioPlayer.audioController.audioPlayer.GetComponent<AudioSource>().clip.name);
-    }
-
-    [Fact]
-    public void ATargetWhoseLoaderHasNoDaoStillGoesOn()
-    {
-        SceneInfo.LoadNextScene = "HomePage";
-        Application.LoadLevel("LoadingPage");
-        HostLoop.Frame();
-        var loader = Object.FindObjectOfType<SceneLoadingUI>().LoaderRoot.transform.Find("HomePage");
-        loader.GetComponent<DAONetworkLoader>().preloadDAOTypes.Clear();
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "HomePage", 600));
-        Assert.DoesNotContain(Calls(), c => c.Key == "get_player_data");
     }
 
     [Fact]

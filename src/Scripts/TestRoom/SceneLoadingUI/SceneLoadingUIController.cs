@@ -98,7 +98,6 @@ public class SceneLoadingUIController : MonoBehaviour
             SceneLoadingUI.EnableLoader(daoNetworkLoader);
             daoNetworkLoader.StartLoadDAO();
             TotleDAO = daoNetworkLoader.totalDAO;
-            if (TotleDAO == 0) daoNetworkLoader.LoadOnFinish(true);
             return daoNetworkLoader;
         }
         return null;
