@@ -3,5 +3,5 @@
 /// </summary>
 public static class MissionDataInfor
 {
-	public static int DatingMission_CharacterID;
+    public static int DatingMission_CharacterID;
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public static class SceneInfo
 {
-	public static string LoadNextScene = string.Empty;
+    public static string LoadNextScene = string.Empty;
 }

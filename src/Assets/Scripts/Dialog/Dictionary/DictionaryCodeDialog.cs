@@ -6,13 +6,13 @@ using UnityEngine;
 /// </summary>
 public class DictionaryCodeDialog : MonoBehaviour
 {
-    public UILabel titleText;
-    public UILabel contentText;
+	public UILabel titleText;
+	public UILabel contentText;
 
-    public Action<DictionaryCodeDialog> OnCancelClick;
+	public Action<DictionaryCodeDialog> OnCancelClick;
 
-    public void OnCancel()
-    {
-        if (OnCancelClick != null) OnCancelClick(this);
-    }
+	public void OnCancel()
+	{
+		if (OnCancelClick != null) OnCancelClick(this);
+	}
 }

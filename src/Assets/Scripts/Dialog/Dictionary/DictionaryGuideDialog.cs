@@ -6,20 +6,20 @@ using UnityEngine;
 /// </summary>
 public class DictionaryGuideDialog : MonoBehaviour
 {
-    public UILabel titleText;
-    public UILabel contentText;
-    public UILabel contentDetailText;
+	public UILabel titleText;
+	public UILabel contentText;
+	public UILabel contentDetailText;
 
-    public Action<DictionaryGuideDialog> OnCreateClick;
-    public Action<DictionaryGuideDialog> OnCancelClick;
+	public Action<DictionaryGuideDialog> OnCreateClick;
+	public Action<DictionaryGuideDialog> OnCancelClick;
 
-    public void OnCreate()
-    {
-        if (OnCreateClick != null) OnCreateClick(this);
-    }
+	public void OnCreate()
+	{
+		if (OnCreateClick != null) OnCreateClick(this);
+	}
 
-    public void OnCancel()
-    {
-        if (OnCancelClick != null) OnCancelClick(this);
-    }
+	public void OnCancel()
+	{
+		if (OnCancelClick != null) OnCancelClick(this);
+	}
 }

@@ -6,21 +6,21 @@ using UnityEngine;
 /// </summary>
 public class DictionaryHintDialog : MonoBehaviour
 {
-    public UILabel titleText;
-    public UILabel contentText;
-    public UILabel tipText;
-    public UILabel codeText;
+	public UILabel titleText;
+	public UILabel contentText;
+	public UILabel tipText;
+	public UILabel codeText;
 
-    public Action<DictionaryHintDialog> onClickClose;
-    public Action<DictionaryHintDialog> onClickEnter;
+	public Action<DictionaryHintDialog> onClickClose;
+	public Action<DictionaryHintDialog> onClickEnter;
 
-    public void OnClickClose()
-    {
-        if (onClickClose != null) onClickClose(this);
-    }
+	public void OnClickClose()
+	{
+		if (onClickClose != null) onClickClose(this);
+	}
 
-    public void OnClickEnter()
-    {
-        if (onClickEnter != null) onClickEnter(this);
-    }
+	public void OnClickEnter()
+	{
+		if (onClickEnter != null) onClickEnter(this);
+	}
 }

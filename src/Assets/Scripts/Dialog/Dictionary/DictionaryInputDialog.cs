@@ -6,20 +6,20 @@ using UnityEngine;
 /// </summary>
 public class DictionaryInputDialog : MonoBehaviour
 {
-    public UILabel titleText;
-    public UILabel contentText;
-    public UIInput dictionaryCode;
+	public UILabel titleText;
+	public UILabel contentText;
+	public UIInput dictionaryCode;
 
-    public Action<DictionaryInputDialog> OnEnterClick;
-    public Action<DictionaryInputDialog> OnCancelClick;
+	public Action<DictionaryInputDialog> OnEnterClick;
+	public Action<DictionaryInputDialog> OnCancelClick;
 
-    public void OnEnter()
-    {
-        if (OnEnterClick != null) OnEnterClick(this);
-    }
+	public void OnEnter()
+	{
+		if (OnEnterClick != null) OnEnterClick(this);
+	}
 
-    public void OnCancel()
-    {
-        if (OnCancelClick != null) OnCancelClick(this);
-    }
+	public void OnCancel()
+	{
+		if (OnCancelClick != null) OnCancelClick(this);
+	}
 }

@@ -5,26 +5,26 @@ using UnityEngine;
 /// </summary>
 public class ThemeItemUI : MonoBehaviour
 {
-    public UILabel themeName;
-    public GameObject outLine;
-    public UITexture themeImage;
+	public UILabel themeName;
+	public GameObject outLine;
+	public UITexture themeImage;
 
-    public void SetThemeName(string name)
-    {
-        themeName.text = name;
-    }
+	public void SetThemeName(string name)
+	{
+		themeName.text = name;
+	}
 
-    public void SetOutLine(bool enable)
-    {
-        outLine.SetActive(enable);
-    }
+	public void SetOutLine(bool enable)
+	{
+		outLine.SetActive(enable);
+	}
 
-    public void SetThemeImage(string name)
-    {
-        AssetBundleService.Load(name,
-        (assets) =>
-        {
-            themeImage.mainTexture = assets.Background;
-        });
-    }
+	public void SetThemeImage(string name)
+	{
+		AssetBundleService.Load(name,
+		(assets) =>
+		{
+			themeImage.mainTexture = assets.Background;
+		});
+	}
 }
