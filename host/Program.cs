@@ -1,8 +1,8 @@
 // The start: a short console program that plays Unity's part. It sets the data folder, starts the game server's
 // stand-in unless a server URL is given, registers the scene builders, loads the first scene and runs frames;
 // typed commands on standard input stand for the player's touches and eyes: tap <path> [method],
-// type <path> <text> (or a slider's value), show, frames <n>, quit. A part of a path may pick one of several
-// siblings of that name by its index among the active ones: Grid/Merchandise(Clone)#2 (0 first).
+// type <path> <text> (or a slider's or a scroll view's value), show, frames <n>, quit. A part of a path may pick
+// one of several siblings of that name by its index among the active ones: Grid/Merchandise(Clone)#2 (0 first).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,6 +63,7 @@ static class Program
 				string text = words.Length > 2 ? words[2] : "";
 				if (target != null && target.GetComponent<UIInput>() != null) target.GetComponent<UIInput>().value = text;
 				else if (target != null && target.GetComponent<UIProgressBar>() != null) target.GetComponent<UIProgressBar>().value = float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+				else if (target != null && target.GetComponent<UIScrollView>() != null) target.GetComponent<UIScrollView>().DragTo(float.Parse(text, System.Globalization.CultureInfo.InvariantCulture));
 				else break;
 				HostLoop.Frames(SettleFrames);
 				return true;

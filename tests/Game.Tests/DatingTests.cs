@@ -47,21 +47,6 @@ public class DatingTests : IDisposable
 
     static bool Shown(string path) { return GameObject.Find(path) != null; }
 
-    static TalkDialogUI Dialog { get { return Object.FindObjectOfType<TalkDialogUI>(); } }
-
-    static string Line()
-    {
-        HostLoop.Frames(60);
-        return Dialog.TextLabel.text;
-    }
-
-    // A tap ends the line being typed; the next one goes on.
-    static void Next()
-    {
-        if (!Dialog.DialogController.IsFinalText()) Tap(Dialog.gameObject);
-        Tap(Dialog.gameObject);
-    }
-
     static void Choose(string text)
     {
         Assert.True(HostLoop.RunUntil(() => Object.FindObjectsOfType<SelectionUI>().Any(s => s.gameObject.activeInHierarchy), 100));

@@ -13,14 +13,8 @@ public class HomePageTests
 
     public HomePageTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
+        player = GameWorld.SignedIn();
         ToDoListService.CleanDailyDate();
-        var setting = new GameObject("GameSetting");
-        setting.AddComponent<DontDestroyOnLoadSpace>();
-        setting.AddComponent<AssetBundleService>();
-        HostLoop.Frame();
     }
 
     void Enter()

@@ -15,13 +15,8 @@ public class HomeTests : IDisposable
 
     public HomeTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
-        UserRecordInfo.teachStatus = 3;
+        player = GameWorld.SignedIn();
         ToDoListService.CleanDailyDate();
-        Object.Instantiate(Resources.Load("GameSetting")).name = "GameSetting";
-        HostLoop.Frame();
     }
 
     public void Dispose()

@@ -16,10 +16,7 @@ public class ShopTests : IDisposable
 
     public ShopTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
-        Object.Instantiate(Resources.Load("GameSetting")).name = "GameSetting";
+        player = GameWorld.SignedIn();
         bool loaded = false;
         ReLoadDAOService.ReLoadDAOList(new List<ProxyDAOType> { ProxyDAOType.PlayerData, ProxyDAOType.HavingCloth }, () => loaded = true);
         Assert.True(HostLoop.RunUntil(() => loaded, 200));

@@ -78,21 +78,6 @@ public class StoryTests : IDisposable
         HostLoop.Frames(5);
     }
 
-    static TalkDialogUI Dialog { get { return Object.FindObjectOfType<TalkDialogUI>(); } }
-
-    static string Line()
-    {
-        HostLoop.Frames(60);
-        return Dialog.TextLabel.text;
-    }
-
-    // A tap ends the line being typed; the next one goes on.
-    static void Next()
-    {
-        if (!Dialog.DialogController.IsFinalText()) Tap(Dialog.gameObject);
-        Tap(Dialog.gameObject);
-    }
-
     static void AnswerPhone()
     {
         PhoneController phone = Object.FindObjectOfType<PhoneController>();
@@ -143,8 +128,14 @@ public class StoryTests : IDisposable
         Assert.Equal(new[] { Color.white, Color.white, Color.white, Color.gray, Color.gray },
             Find("UIRoot/StoryPage/StoryUI/Tickets").GetComponentsInChildren<UISprite>().Select(s => s.color));
 
-        Tap(Object.FindObjectsOfType<CoverUI>().Single(c => c.CoverUIController.CoverStoryID == 1).gameObject);
+        // A drag of the covers centres the nearest one, and the top bar shows its story's hearts.
+        UIScrollView covers = Find("UIRoot/StoryPage/StoryCover/ScrollView").GetComponent<UIScrollView>();
+        covers.DragTo(1f);
+        Assert.Equal("3", Text("UIRoot/StoryPage/StoryUI/Loves"));
+        covers.DragTo(0f);
         Assert.Equal("1", Text("UIRoot/StoryPage/StoryUI/Loves"));
+
+        Tap(Object.FindObjectsOfType<CoverUI>().Single(c => c.CoverUIController.CoverStoryID == 1).gameObject);
         Assert.Equal("初入時尚圈", Text(Tabs + "titleLabel"));
         Assert.Equal(("初次見面", "挑選服裝"), (Text(Tabs + "Tab1/titleLabel"), Text(Tabs + "Tab2/titleLabel")));
         Assert.Equal(new[] { "story_015", "story_014", "story_014" }, Find(Tabs + "Tab2/Hearts").GetComponentsInChildren<UISprite>().Select(s => s.spriteName));
@@ -200,11 +191,11 @@ public class StoryTests : IDisposable
         Assert.Equal("（今天是我到時尚雜誌社報到的第一天。）", Line());
         AnswerPhone();
         Assert.Null(GameObject.Find("UIRoot/PhoneRoot(Clone)"));
-        Assert.NotNull(Find("UIRoot").GetComponent<Effect.ScreenShaker>());
+        Assert.NotNull(Find("UIRoot").GetComponent<ScreenShaker>());
         Assert.Equal("妳就是新來的助理？跟我來吧。", Line());
         Assert.Equal("bg_office", Find("UIRoot/StoryMission/Background").GetComponent<UITexture>().mainTexture.name);
         Assert.Equal("model_1", Find("UIRoot/StoryMission/Characters/Middle").GetComponent<CharacterSlotUI>().dressTexture.mainTexture.name);
-        Assert.Null(Object.FindObjectOfType<Effect.ScreenShaker>());
+        Assert.Null(Object.FindObjectOfType<ScreenShaker>());
         Assert.Equal(Vector3.zero, Find("UIRoot").transform.localPosition);
 
         Next();

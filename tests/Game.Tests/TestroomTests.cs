@@ -18,14 +18,7 @@ public class TestroomTests
 
     public TestroomTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
-        player = GameWorld.SignIn();
-        UserRecordInfo.teachStatus = 3;
-        var setting = new GameObject("GameSetting");
-        Object.DontDestroyOnLoad(setting);
-        setting.AddComponent<AssetBundleService>();
-        HostLoop.Frame();
+        player = GameWorld.SignedIn();
     }
 
     // A cloth the player owns, bought that many minutes after the others.
@@ -115,6 +108,24 @@ public class TestroomTests
         // Another type: the wardrobe moves out and the new one comes in.
         Assert.Equal(new[] { 33 }, Wardrobe(2).Select(c => c.ClothUIController.ClothData.clothID));
         Assert.Single(Object.FindObjectsOfType<LocalWardrobeUI>());
+    }
+
+    [Fact]
+    public void TheClothInfoPagesThroughTheClothesOnTheHanger()
+    {
+        Own(70, 5);
+        Enter();
+        GameObject cloth = Cloth(3, 70).gameObject;
+        UICamera.Notify(cloth, "OnPress", true);
+        Assert.True(HostLoop.RunUntil(() => { Thread.Sleep(20); return Object.FindObjectOfType<ClothesInfoUI>() != null; }, 300));
+        UICamera.Notify(cloth, "OnPress", false);
+        ClothesInfoUI info = Object.FindObjectOfType<ClothesInfoUI>();
+        Assert.Equal(("百褶裙", false, true), (info.ClothName.text, info.before.activeSelf, info.after.activeSelf));
+
+        Tap(info.after);
+        Assert.Equal(("牛仔短褲", true, false), (info.ClothName.text, info.before.activeSelf, info.after.activeSelf));
+        Tap(info.before);
+        Assert.Equal("百褶裙", info.ClothName.text);
     }
 
     [Fact]

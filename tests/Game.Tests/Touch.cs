@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests;
 
 // A player's finger and eyes in the tests: an active object by its path (a missing one fails the test, naming the
-// path), a tap on it followed by 30 frames, a label's text (of a part of an item).
+// path), a tap on it followed by 30 frames, a label's text (of a part of an item), a talk's line and the tap to the next.
 static class Touch
 {
     public static GameObject Find(string path)
@@ -27,4 +27,20 @@ static class Touch
     public static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
 
     public static string Text(GameObject item, string part) { return item.transform.Find(part).GetComponent<UILabel>().text; }
+
+    // The talk's dialog (a story chapter's or a date's): the line shown once typed out, and a tap to the next line.
+    public static TalkDialogUI Dialog { get { return UnityEngine.Object.FindObjectOfType<TalkDialogUI>(); } }
+
+    public static string Line()
+    {
+        HostLoop.Frames(60);
+        return Dialog.TextLabel.text;
+    }
+
+    // A tap ends the line being typed; the next one goes on.
+    public static void Next()
+    {
+        if (!Dialog.DialogController.IsFinalText()) Tap(Dialog.gameObject);
+        Tap(Dialog.gameObject);
+    }
 }

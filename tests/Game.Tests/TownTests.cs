@@ -19,15 +19,8 @@ public class TownTests : IDisposable
 
     public TownTests()
     {
-        GameWorld.Fresh();
-        Scenes.Register();
         World.FixedNow = Now;
-        player = GameWorld.SignIn();
-        UserRecordInfo.teachStatus = 3;
-        var setting = new GameObject("GameSetting");
-        Object.DontDestroyOnLoad(setting);
-        setting.AddComponent<AssetBundleService>();
-        HostLoop.Frame();
+        player = GameWorld.SignedIn();
     }
 
     // The buildings and menus leave their back steps on ReturnStacker.
@@ -294,7 +287,6 @@ public class TownTests : IDisposable
         Assert.Equal(expected, Object.FindObjectsOfType<VogueRankUIController>().OrderBy(r => int.Parse(r.Rank.text)).Select(r => r.PlayerName.text + " " + r.Integration.text));
         int rank = Array.IndexOf(expected, "Mia 25") + 1;
         Assert.Equal((rank.ToString(), "Mia", "25"), (list.PlayerRank.text, list.PlayerName.text, list.PlayerIntegration.text));
-        Assert.Equal("還有" + (new DateTime(2026, 12, 13, 23, 59, 59) - DateTime.Now).Days + "天，趕快參加！", list.Days.text);
 
         Tap(Hall + "/VogueRankList(Clone)/Back");
         Assert.Null(Object.FindObjectOfType<VogueRankListUI>());

@@ -95,6 +95,30 @@ public class UIScrollView : MonoBehaviour
 		}
 		MoveRelative(new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f));
 	}
+
+	// A finger's drag that brings a point of the items' span (0: the first item, 1: the last; the items are the children
+	// of the content's objects, as a grid's) to the view's center, then lets go: onDragFinished runs.
+	public void DragTo(float amount)
+	{
+		Vector3 first = Vector3.zero, last = Vector3.zero;
+		bool any = false;
+		foreach (Transform content in transform)
+			foreach (Transform item in content)
+			{
+				if (!item.gameObject.activeInHierarchy) continue;
+				Vector3 p = transform.InverseTransformPoint(item.position);
+				if (!any || (canMoveHorizontally ? p.x < first.x : p.y > first.y)) first = p;
+				if (!any || (canMoveHorizontally ? p.x > last.x : p.y < last.y)) last = p;
+				any = true;
+			}
+		Vector4 clip = panel != null ? panel.baseClipRegion : Vector4.zero;
+		Vector2 offset = panel != null ? panel.clipOffset : Vector2.zero;
+		Vector3 delta = new Vector3(offset.x + clip.x, offset.y + clip.y, 0f) - Vector3.Lerp(first, last, amount);
+		UICamera.currentTouch = new UICamera.MouseOrTouch { current = gameObject, totalDelta = delta };
+		Press(true);
+		Drag(delta);
+		Press(false);
+	}
 }
 
 // Put on an item of a scroll view: its touches drag the scroll view.

@@ -54,7 +54,7 @@ public class CoverStroyUIController : MonoBehaviour
 			controller.CoverStoryID = story.StoryID;
 			controller.pressEvent = storyPageUIController.clickHintDestroy;
 			controller.switchUIEvent = storyPageUIController.switchStoryUI;
-			controller.intoChpaterList = delegate(int storyID, int chapterID) { RefreshStoryLove(storyID); storyPageUIController.chapterListUIController.Init(storyID, chapterID); };
+			controller.intoChpaterList = storyPageUIController.chapterListUIController.Init;
 			GameObjectTool.SetGameObjetTransform(obj.transform,storyCoverRoot);
 		}
 	}

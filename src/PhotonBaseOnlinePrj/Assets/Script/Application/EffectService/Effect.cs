@@ -13,9 +13,7 @@ namespace Effect
         /// </summary>
         public static void ScreenShake(GameObject target, float seconds, Action onFinished)
         {
-            ScreenShaker shaker = target.AddComponent<ScreenShaker>();
-            shaker.Seconds = seconds;
-            shaker.OnFinished = onFinished;
+            target.AddComponent<ScreenShaker>().Shake(seconds, onFinished);
         }
     }
 }

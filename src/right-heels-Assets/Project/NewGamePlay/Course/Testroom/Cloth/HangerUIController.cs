@@ -34,7 +34,7 @@ public class HangerUIController : MonoBehaviour
     private void ShowClothInforMessage(int clothID)
     {
         int index = this.listClothID.IndexOf(clothID);
-        ClothesInfoService service = new ClothesInfoService(this.listClothID, index, this.Count);
+        ClothesInfoService service = new ClothesInfoService(this.listClothID, index, GetComponentsInChildren<ClothUIDisplayer>().Length);
         service.LoadInfo();
     }
 }
