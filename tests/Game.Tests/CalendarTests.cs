@@ -28,13 +28,7 @@ public class CalendarTests : IDisposable
         ReturnStacker.Clear();
     }
 
-    static void Enter()
-    {
-        SceneInfo.LoadNextScene = "Calendar";
-        Application.LoadLevel("LoadingPage");
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "Calendar", 600));
-        HostLoop.Frames(5);
-    }
+    static void Enter() { Touch.Enter("Calendar"); }
 
     int Calls(string api)
     {

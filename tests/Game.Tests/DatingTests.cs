@@ -29,15 +29,6 @@ public class DatingTests : IDisposable
         ReturnStacker.Clear();
     }
 
-    static void Enter(string scene)
-    {
-        SceneInfo.LoadNextScene = scene;
-        Application.LoadLevel("LoadingPage");
-        HostLoop.Frame();
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == scene, 600));
-        HostLoop.Frames(5);
-    }
-
     int Calls(string api)
     {
         lock (World) return GameWorld.Server.Calls.Count(c => c.Key == api && c.Value.Contains("\"player_id\":" + player.Id + ","));

@@ -27,14 +27,7 @@ public class HomeTests : IDisposable
         UserRecordInfo.Audio = true;
     }
 
-    void Enter()
-    {
-        SceneInfo.LoadNextScene = "HomePage";
-        Application.LoadLevel("LoadingPage");
-        HostLoop.Frame();
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "HomePage", 600));
-        HostLoop.Frames(5);
-    }
+    void Enter() { Touch.Enter("HomePage"); }
 
     // The home page without its daily list.
     void EnterAndCloseTheDailyList()

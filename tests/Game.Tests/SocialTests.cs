@@ -26,13 +26,7 @@ public class SocialTests : IDisposable
 
     GameServer.Player Seed(int i) { return world.FindByDevice("seed-" + i); }
 
-    void Enter()
-    {
-        SceneInfo.LoadNextScene = "HomePage";
-        Application.LoadLevel("LoadingPage");
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "HomePage", 600));
-        HostLoop.Frames(5);
-    }
+    void Enter() { Touch.Enter("HomePage"); }
 
     static bool On(string path) { return On(GameObject.Find(path).transform); }
 

@@ -55,14 +55,6 @@ public class StoryTests : IDisposable
         Assert.True(HostLoop.RunUntil(() => done, 100));
     }
 
-    static void Enter(string scene)
-    {
-        SceneInfo.LoadNextScene = scene;
-        Application.LoadLevel("LoadingPage");
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == scene, 600));
-        HostLoop.Frames(5);
-    }
-
     // The story page's chapter list of the first story, as a tap on its cover opens it.
     static void EnterChapterList()
     {

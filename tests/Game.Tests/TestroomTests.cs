@@ -31,13 +31,7 @@ public class TestroomTests
         }
     }
 
-    static void Enter()
-    {
-        SceneInfo.LoadNextScene = "Testroom";
-        Application.LoadLevel("LoadingPage");
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "Testroom", 600));
-        HostLoop.Frames(5);
-    }
+    static void Enter() { Touch.Enter("Testroom"); }
 
     static MainTypeSelectionUIController TypeIcon(int type)
     {

@@ -4,7 +4,8 @@ using Xunit;
 namespace Game.Tests;
 
 // A player's finger and eyes in the tests: an active object by its path (a missing one fails the test, naming the
-// path), a tap on it followed by 30 frames, a label's text (of a part of an item), a talk's line and the tap to the next.
+// path), a tap on it followed by 30 frames, a label's text (of a part of an item), a scene entered through the
+// LoadingPage, a talk's line and the tap to the next.
 static class Touch
 {
     public static GameObject Find(string path)
@@ -27,6 +28,16 @@ static class Touch
     public static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
 
     public static string Text(GameObject item, string part) { return item.transform.Find(part).GetComponent<UILabel>().text; }
+
+    // The scene reached as the game goes there: through the LoadingPage, which loads its data first.
+    public static void Enter(string scene)
+    {
+        SceneInfo.LoadNextScene = scene;
+        Application.LoadLevel("LoadingPage");
+        HostLoop.Frame();
+        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == scene, 600));
+        HostLoop.Frames(5);
+    }
 
     // The talk's dialog (a story chapter's or a date's): the line shown once typed out, and a tap to the next line.
     public static TalkDialogUI Dialog { get { return UnityEngine.Object.FindObjectOfType<TalkDialogUI>(); } }

@@ -30,14 +30,7 @@ public class TownTests : IDisposable
         ReturnStacker.Clear();
     }
 
-    static void Enter()
-    {
-        SceneInfo.LoadNextScene = "TownPage";
-        Application.LoadLevel("LoadingPage");
-        HostLoop.Frame();
-        Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "TownPage", 600));
-        HostLoop.Frames(5);
-    }
+    static void Enter() { Touch.Enter("TownPage"); }
 
     static void Building(int slot) { Tap("UIRoot/Town/Buildings(Clone)/Slot" + slot); }
 
