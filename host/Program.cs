@@ -52,7 +52,10 @@ static class Program
 		{
 			case "quit": return false;
 			case "show": Show(); return true;
-			case "frames": HostLoop.Frames(int.Parse(words[1])); return true;
+			case "frames":
+				if (words.Length < 2 || !int.TryParse(words[1], out int count)) goto default;
+				HostLoop.Frames(count);
+				return true;
 			case "tap":
 				if (target == null) break;
 				if (words.Length > 2) target.SendMessage(words[2]);
