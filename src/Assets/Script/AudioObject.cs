@@ -20,6 +20,8 @@ public class AudioObject : MonoBehaviour
     {
         audioSource = GetComponent<AudioSource>();
         float audioLength = audioSource.clip.length;
+        CancelInvoke("OnPlayFinishedEvent");
+        CancelInvoke("OnPlayFinishedAndDestroy");
         if (audioSource.loop)
         {
             InvokeRepeating("OnPlayFinishedEvent", audioLength, audioLength);
