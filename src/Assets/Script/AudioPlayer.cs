@@ -72,7 +72,7 @@ public class AudioPlayer {
         audioSource.loop = isLoop;
 
         AudioObject audioObject = audioGameObject.GetComponent<AudioObject>();
-        if (onFinished != null) audioObject.OnFinished += onFinished;
+        audioObject.OnFinished = onFinished;
 
         if (type == AudioType.Audio)
         {
