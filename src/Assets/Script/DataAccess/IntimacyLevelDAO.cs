@@ -37,7 +37,7 @@ public class IntimacyLevelDAO : IDAO
         if (data == null)
         {
             var list = IntimacyLevelList.allData.FindAll(e => e.character_id.Equals(characterid));
-            var intimacy = list.Max(e => e.intimacy);
+            var intimacy = list.Select(e => e.intimacy).DefaultIfEmpty().Max();
             return intimacy;
 
         }
@@ -52,7 +52,7 @@ public class IntimacyLevelDAO : IDAO
         if (data == null)
         {
             var list = IntimacyLevelList.allData.FindAll(e => e.character_id.Equals(characterid));
-            var intimacy = list.Max(e => e.intimacy);
+            var intimacy = list.Select(e => e.intimacy).DefaultIfEmpty().Max();
             return intimacy;
         }
 
