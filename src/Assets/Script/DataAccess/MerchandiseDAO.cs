@@ -47,7 +47,7 @@ public class MerchandiseDAO : IDAO
 
     public List<Merchandise> FindMerchandisesByStore(int storeID)
     {
-        return merchandiseList.allData.FindAll(e => e.storeClassID == storeID);
+        return merchandiseList.allData.FindAll(e => e.storeID == storeID);
     }
 
     public Merchandise First()
