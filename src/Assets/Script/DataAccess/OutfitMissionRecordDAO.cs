@@ -59,7 +59,7 @@ namespace Assets.Script.DataAccess
 
 				if (onFinished != null)
 				{
-					onFinished(data.allData[index]);
+					onFinished(index >= 0 ? data.allData[index] : null);
 				}
 			};
 
