@@ -81,6 +81,10 @@ public class TalkContentDAO : ITalkContentDAO
         List<TalkContent> allData = Content.allData;
         int idx = allData.FindIndex(e => e.Index == index);
         idx++;
+        if (idx >= allData.Count)
+        {
+            return null;
+        }
         ContentLog.allData.Add(allData[Mathf.Max(0, idx)]);
         return allData[Mathf.Max(0, idx)];
     }
