@@ -190,4 +190,14 @@ public class CalendarTests : IDisposable
         Assert.Equal(new[] { "2026年12月", "2026年11月" }, Months());
         Assert.Equal("圖書館", Day(5).titleLabel.text);
     }
+
+    [Fact]
+    public void InTheJanuaryBeforeTheCalendarsMonthsTheirDaysAreLocked()
+    {
+        World.FixedNow = new DateTime(2026, 1, 15, 10, 0, 0);
+        Enter();
+        Tap(Day(2).gameObject);
+        Assert.Null(Page());
+        Assert.Null(Object.FindObjectOfType<BaseDialog>());
+    }
 }

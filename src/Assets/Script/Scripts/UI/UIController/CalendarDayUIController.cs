@@ -180,8 +180,8 @@ public class CalendarDayUIController : MonoBehaviour, IObservVisual
     //任務是否被開啟
     private bool CheckMissionOpened()
     {
-        if (serverTimeDAO.GetTime().Month != calendarData.date.Month)
-            return true;
+        if (serverTimeDAO.GetTime().Month != calendarData.date.Month || serverTimeDAO.GetTime().Year != calendarData.date.Year)
+            return serverTimeDAO.GetTime().Date > calendarData.date.Date;
 
         return serverTimeDAO.GetTime().Day >= calendarData.date.Day;
     }
