@@ -43,6 +43,21 @@ public class NetworkTests
         Assert.Null(GameObject.Find("ServerServiceObj"));
     }
 
+    // The request that finishes meanwhile takes the service object with it; the retry makes a new one.
+    [Fact]
+    public void ARetryAfterAnotherRequestHasFinishedSendsTheRequestAgain()
+    {
+        GameWorld.SignIn();
+        GameWorld.Server.TimeOutNext("get_player_data");
+        bool done = false;
+        DAOFactory.GetProxyDAO(ProxyDAOType.PlayerData).RequestMainData(d => done = true);
+        Assert.True(HostLoop.RunUntil(() => Object.FindObjectOfType<BaseDialog>() != null, 700));
+        Load<HavingClothDAO>(ProxyDAOType.HavingCloth);
+        Assert.True(HostLoop.RunUntil(() => GameObject.Find("ServerServiceObj") == null, 10));
+        Object.FindObjectOfType<BaseDialog>().OnButtonClick();
+        Assert.True(HostLoop.RunUntil(() => done, 100));
+    }
+
     static T Load<T>(ProxyDAOType type) where T : ProxyDAOBase
     {
         bool done = false;

@@ -14,7 +14,7 @@ namespace PL.Network{
 				case RetryType.RepeatLoading:break;
 				case RetryType.Retry:
 					//序列API的回傳結果，不須要清空List
-					serviceObj = GameObject.Find("ServerServiceObj");
+					serviceObj = CreateServiceObj();
 					RequestAPI(serviceObj,baseAPI,type);
 					break;
 				case RetryType.Add:
