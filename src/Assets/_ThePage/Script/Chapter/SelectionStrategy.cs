@@ -44,7 +44,7 @@ public class SelectionStrategy : ISelectionStrategy
 
             PL.Network.APINetworkService.RequestProcedual(api, true, PL.Network.RetryType.Add);
         }
-        catch (IndexOutOfRangeException ex)
+        catch (ArgumentOutOfRangeException ex)
         {
             onFinished(null);
         }
