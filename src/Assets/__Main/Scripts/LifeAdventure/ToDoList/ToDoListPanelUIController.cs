@@ -179,7 +179,7 @@ public class ToDoListPanelUIController {
         }
 
         toDoListPanelUI.scrollView.GetComponent<UIScrollView>().enabled =
-            temp.Count > 6;
+            temp.Count + temp2.Count > 6;
 
         toDoListPanelUI.scrollView.ResetPosition();
     }
