@@ -50,15 +50,16 @@ public class FileLoader : MonoBehaviour
 
             if (!string.IsNullOrEmpty(url_bundle.error))
             {
-
+                Debug.LogWarning(url_bundle.error);
                 continue;
             }
 
             Version = bundle.Version;
             CheckFolderExists(UserRecordInfo.savePath + "/" + bundle.Version);
             WriteData(UserRecordInfo.savePath + "/" + bundle.Version, url, url_bundle);
-            ReloadOnFinish(bundle);
         }
+
+        ReloadOnFinish(bundle);
     }
 
     private bool IsInsideFolder(string folderPath, string fileName)
