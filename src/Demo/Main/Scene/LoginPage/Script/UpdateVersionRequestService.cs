@@ -17,8 +17,14 @@ public class UpdateVersionRequestService : MonoBehaviour
 
     IEnumerator Start()
     {
-        WWW www = new WWW(UserRecordInfo.serverData.serverPatch + "/bundleversion");
-        yield return www;
+        WWW www;
+        do
+        {
+            www = new WWW(UserRecordInfo.serverData.serverPatch + "/bundleversion");
+            yield return www;
+            if (!string.IsNullOrEmpty(www.error))
+                Debug.LogWarning(www.error);
+        } while (!string.IsNullOrEmpty(www.error));
 
         serverVersion = new JsonLoad<BundleVersionList>().LoadDataByJson(www.text);
 
