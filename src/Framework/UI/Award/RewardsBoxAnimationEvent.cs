@@ -14,6 +14,7 @@ public class RewardsBoxAnimationEvent : MonoBehaviour
     public void SetAwardData(Assets.Script.DataAccess.Reward[] reward)
     {
         createAmmout = reward.Length;
+        rewardsBoxAnimator.SetInteger("Reward_Sum",createAmmout);
         for (int i = 0; i < createAmmout; i++)
         {
             award[i].gameObject.SetActive(true);
