@@ -22,6 +22,6 @@ public class SceneLoadingUI : MonoBehaviour
 
     public void SetTweenActive(bool show)
     {
-        Mask.gameObject.SetActive(true);
+        Mask.gameObject.SetActive(show);
     }
 }
