@@ -84,6 +84,7 @@ public class DatingGiftBoxService
                                                                                                          });
                                                                        };
 
+                                               this.loadingCount = 0;
                                                Loading(data.rewards, loadingEnd);
                                            };
 
