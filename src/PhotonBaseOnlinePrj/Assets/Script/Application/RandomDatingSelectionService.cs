@@ -69,7 +69,7 @@ public class RandomDatingSelectionService
             result.Add(randbitValue);
         }
 
-        if (result.Count < 3)
+        if (result.Count < 3 && result.Count < maxvaule - minvaule)
         {
             this.RandbitForDatingSelcetionIndex(minvaule, maxvaule, result);
         }
