@@ -250,6 +250,8 @@ public class ShoppingCartUIController
                     if (trade != null)
                     {
                         MerchandisePrice comp = priceDAO.FindPrice(trade.merchandiseID, temp.Payment);
+                        if (comp == null)
+                            continue;
                         CoinMode = temp.Payment;
                         if (CoinMode == PaymentType.eCurrency)
                         {
