@@ -61,6 +61,7 @@ abstract public class WeakProviderBase : IWeakProvider {
         }
 
         this.executing = true;
+        try {
 		this.weakObjects.RemoveAll( e => e.IsAlive == false );
         for ( int i = this.weakObjects.Count - 1; i >= 0; i-- ) {
             WeakReference weakReference = this.weakObjects[ i ];
@@ -72,8 +73,9 @@ abstract public class WeakProviderBase : IWeakProvider {
                 }
             }
         }
-
-        this.executing = false;
+        } finally {
+            this.executing = false;
+        }
     }
 
     abstract protected void ExecuteEventHook( WeakReference weakObject );
