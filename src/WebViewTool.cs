@@ -21,13 +21,21 @@ public class WebViewTool {
     public static void CreateFillParentWebView(string url,string gobjName, string methodName){
 		CallBackObjectName = gobjName;
 		CallBackMethodName = methodName;
+#if UNITY_IOS && !UNITY_EDITOR
+        CreateFillParentWebView_IOS(url, IOSCloseCallBack);
+#else
         using(AndroidJavaClass myPluginClass = new AndroidJavaClass("tw.androidplugin.com.androidplugin.WebViewTool")){
 			myPluginClass.CallStatic("CreateFillParentWebView",url,gobjName,methodName);
         }
+#endif
     }
     public static void RemoveWebView(){
+#if UNITY_IOS && !UNITY_EDITOR
+        RemoveWebView_IOS();
+#else
         using(AndroidJavaClass myPluginClass = new AndroidJavaClass("tw.androidplugin.com.androidplugin.WebViewTool")){
 			myPluginClass.CallStatic("RemoveWebView");
         }
+#endif
     }
 }
