@@ -94,7 +94,11 @@ public class FBAppInviteTool
 
 		var dict = Facebook.MiniJSON.Json.Deserialize(result.Text) as Dictionary<string, object>;
 		
-		var selectedFriends = (IEnumerable<object>)dict["to"];		// 要邀請的朋友(id)
+		object to;
+		if (dict == null || !dict.TryGetValue("to", out to))
+			return;
+
+		var selectedFriends = (IEnumerable<object>)to;		// 要邀請的朋友(id)
 		
 		int count = System.Linq.Enumerable.Count(selectedFriends);
 		
