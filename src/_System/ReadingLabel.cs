@@ -27,7 +27,7 @@ public class ReadingLabel : MonoBehaviour {
 	IEnumerator Reading() {
 		while(enabled) {
 			int currentLen = label.text.Length;
-			string str = content.Substring(0, currentLen + 1);			
+			string str = content.Substring(0, Mathf.Min(currentLen + 1, content.Length));			
 			label.text = str;			
 			yield return new WaitForSeconds(speed);
 			if(currentLen + 1 >= content.Length) {
