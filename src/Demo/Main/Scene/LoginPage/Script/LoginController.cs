@@ -23,7 +23,7 @@ public class LoginController : MonoBehaviour
             loginService.RequestLogin(delegate(int playerID)
             {
                 UserRecordInfo.player.Playerid = playerID;
-                SceneInfo.LoadNextScene = (status == 3) ? "HomePage" : "NewTeach";
+                SceneInfo.LoadNextScene = (status == (int)TutorialState.HomePage) ? "HomePage" : "NewTeach";
                 StartCoroutine(LoadLoadingPage());
             });
         });
