@@ -27,10 +27,10 @@ public class MuseumOutfitEventUI : MonoBehaviour {
 
     public void SetBackground(bool show, string spritename)
     {
+        Title.enabled = show;
+        IsOpened = show;
         if (show == true)
         {
-            Title.enabled = show;
-            IsOpened = show;
             Background.spriteName = spritename;
         }
     }

@@ -22,10 +22,10 @@ public class PlaceEventUI : MonoBehaviour {
 
     public void SetBackground(bool show, string spritename)
     {
+        Title.enabled = show;
+        IsOpened = show;
         if (show == true)
         {
-            Title.enabled = show;
-            IsOpened = show;
             Background.spriteName = spritename;
         }
     }

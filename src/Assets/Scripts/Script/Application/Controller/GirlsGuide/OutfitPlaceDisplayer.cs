@@ -22,9 +22,9 @@ public class OutfitPlaceDisplayer : MonoBehaviour {
 	}
 
 	public void SetBackground(bool show, string spritename){
+		Title.enabled = show;
+		IsOpened = show;
 		if(show == true){
-			Title.enabled = show;
-			IsOpened = show;
 			Background.spriteName = spritename;
 		}
 	}
