@@ -111,6 +111,31 @@ public class DatingTests : IDisposable
     }
 
     [Fact]
+    public void ADateWhoseMissionIsNotInTheMissionDataReadsOnPastItsTestroomLine()
+    {
+        var tables = (Dictionary<string, string>)typeof(DAOStaticRepository).GetField("DictStaticJsonData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        string missions = tables["outfitmission_dating"];
+        tables["outfitmission_dating"] = missions.Replace("\"MissionID\":12,", "\"MissionID\":99,");
+        try
+        {
+            Enter("DatingCarte");
+            Tap(Carte(3));
+            Assert.True(HostLoop.RunUntil(() => Application.loadedLevelName == "DatingPage", 600));
+            HostLoop.Frames(5);
+            Next();
+            Choose("去看電影");
+            Assert.Equal("（先換件適合的衣服吧！）", Line());
+            Next();
+            Next();
+            Assert.Equal("他露出了滿意的笑容。", Line());
+        }
+        finally
+        {
+            tables["outfitmission_dating"] = missions;
+        }
+    }
+
+    [Fact]
     public void ADateRaisesIntimacyByItsHeartsGivesItsCoinsInAGiftBoxAndEndsInTheTown()
     {
         int coins = player.GameCoins;

@@ -407,4 +407,24 @@ public class StoryTests : IDisposable
         Assert.True(HostLoop.RunUntil(() => Object.FindObjectOfType<PhoneController>() != null, 200));
         Assert.Equal(TalkingState.Pause, Dialog.DialogController.TalkState);
     }
+
+    [Fact]
+    public void AChapterWhoseMissionIsNotInTheMissionDataReadsOnPastItsTestroomLine()
+    {
+        var tables = (Dictionary<string, string>)typeof(DAOStaticRepository).GetField("DictStaticJsonData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        string missions = tables["outfitmission_story"];
+        tables["outfitmission_story"] = missions.Replace("\"ChapterID\":4,\"StoryID\":1,\"MissionID\":1,", "\"ChapterID\":4,\"StoryID\":1,\"MissionID\":99,");
+        try
+        {
+            Play(4);
+            Assert.Equal("下午的拍攝需要妳換上適合的服裝。", Line());
+            Next();
+            Next();
+            Assert.Equal("很好，這身打扮很適合妳。", Line());
+        }
+        finally
+        {
+            tables["outfitmission_story"] = missions;
+        }
+    }
 }

@@ -31,11 +31,11 @@ namespace Assets.Script.Application.StoryContentCommand
 
 		public override void Excecute()
 		{
-			textDialogController.Pause();
 			var outfitDAO = DAOFactory.GetDAO(DAOType.OutfitMission) as OutfitMissionDAO;
 			var mission = outfitDAO.Find(DatingOutfitMission.MissionID);
 			if (mission == null)
 				return;
+			textDialogController.Pause();
 			var service = new LoadOutfitMissionService(mission,OnOutfitMissionComplete);
 			service.LoadTestroomAndMissionController();
 			SetStoryUIRootActive(false);

@@ -30,11 +30,11 @@ namespace Assets.Script.Application.StoryContentCommand
 
         public override void Excecute()
         {
-            textDialogController.Pause();
             var outfitDAO = DAOFactory.GetDAO(DAOType.OutfitMission) as OutfitMissionDAO;
             var mission = outfitDAO.Find(storyOutfitMission.MissionID);
             if (mission == null)
 				return;
+            textDialogController.Pause();
             TestroomHintDialogFactory dialogFactory = 
                 new TestroomHintDialogFactory(mission, OnOutfitMissionComplete,SetStoryUIRootActive);
             dialogFactory.CreateDialog();
