@@ -55,10 +55,10 @@ public class DressClothUIController {
         List<int> clothList = DefaultClothID.ToList();
         foreach (int id in clothList) {//copy cuurent listID
             ClothData tempCloth = dao.SearchCloth(id);
-            if (cuurentCloth.typeID == tempCloth.typeID) {//remove and add 
+            if (cuurentCloth.typeID == tempCloth.typeID) {//remove, then add below
                 DefaultClothID.Remove(id);
-                DefaultClothID.Add(cuurentCloth.clothID);
             }
         }
+        DefaultClothID.Add(cuurentCloth.clothID);
     }
 }
