@@ -19,6 +19,7 @@ public class LoveEnergySettlementUI : MonoBehaviour
 
     private void Awake()
     {
+        loveEnergyController = GetComponentInChildren<LoveEnergyController>();
     }
 
     public void SetAddEnergy(int addValue)
