@@ -113,7 +113,7 @@ public class DatingTests : IDisposable
     [Fact]
     public void ADateWhoseMissionIsNotInTheMissionDataReadsOnPastItsTestroomLine()
     {
-        var tables = (Dictionary<string, string>)typeof(DAOStaticRepository).GetField("DictStaticJsonData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        var tables = StaticTables;
         string missions = tables["outfitmission_dating"];
         tables["outfitmission_dating"] = missions.Replace("\"MissionID\":12,", "\"MissionID\":99,");
         try

@@ -411,7 +411,7 @@ public class StoryTests : IDisposable
     [Fact]
     public void AChapterWhoseMissionIsNotInTheMissionDataReadsOnPastItsTestroomLine()
     {
-        var tables = (Dictionary<string, string>)typeof(DAOStaticRepository).GetField("DictStaticJsonData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        var tables = StaticTables;
         string missions = tables["outfitmission_story"];
         tables["outfitmission_story"] = missions.Replace("\"ChapterID\":4,\"StoryID\":1,\"MissionID\":1,", "\"ChapterID\":4,\"StoryID\":1,\"MissionID\":99,");
         try

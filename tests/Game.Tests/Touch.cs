@@ -5,7 +5,7 @@ namespace Game.Tests;
 
 // A player's finger and eyes in the tests: an active object by its path (a missing one fails the test, naming the
 // path), a tap on it followed by 30 frames, a label's text (of a part of an item), a scene entered through the
-// LoadingPage, a talk's line and the tap to the next.
+// LoadingPage, a talk's line and the tap to the next; and the static tables the game reads.
 static class Touch
 {
     public static GameObject Find(string path)
@@ -53,5 +53,11 @@ static class Touch
     {
         if (!Dialog.DialogController.IsFinalText()) Tap(Dialog.gameObject);
         Tap(Dialog.gameObject);
+    }
+
+    // The static tables as the game downloaded them, by name, for a test that changes one and puts it back.
+    public static Dictionary<string, string> StaticTables
+    {
+        get { return (Dictionary<string, string>)typeof(DAOStaticRepository).GetField("DictStaticJsonData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null); }
     }
 }
